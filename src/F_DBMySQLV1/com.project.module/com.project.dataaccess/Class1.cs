@@ -1,0 +1,6 @@
+namespace com.solletra.project.module.dataaccess
+{
+    public class Class1
+    {
+    }
+}
