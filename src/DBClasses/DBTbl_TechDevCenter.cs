@@ -236,7 +236,7 @@ public class DBTbl_TechDevCenter : DBBase {
 		param.Value = pageSize;
 		lstParams.Add(param);
 		
-		if(Validation.ValidateNull(orderBy)) {
+		if (!Validation.ValidateNull(orderBy)) {
 			param = new SqlParameter("@orderby", SqlDbType.VarChar,100);
 			param.Value = orderBy;
 			lstParams.Add(param);

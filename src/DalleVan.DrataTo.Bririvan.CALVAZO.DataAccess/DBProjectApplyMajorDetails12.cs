@@ -138,7 +138,7 @@ namespace com.solletra.project.module.dataaccess
             pPageSize.Value = pageSize;
             lstParams.Add(pPageSize);
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 // @OrderBy varchar(100)
                 SqlParameter pOrderBy = new SqlParameter("@orderby", System.Data.SqlDbType.VarChar, 100);

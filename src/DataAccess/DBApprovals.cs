@@ -192,7 +192,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter paramPageSize = new SqlParameter("@pagesize", System.Data.SqlDbType.Int);
             paramPageSize.Value = pageSize;
             lstParams.Add(paramPageSize);
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter paramorderBy = new SqlParameter("@orderby", System.Data.SqlDbType.VarChar, 100);
                 paramorderBy.Value = orderBy;

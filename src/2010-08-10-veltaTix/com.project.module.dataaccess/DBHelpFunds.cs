@@ -223,7 +223,7 @@ namespace com.solletra.project.module.dataaccess
         public List<HelpFundsInfo> FuzzySearch(HelpFundsFuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "fuzzysearch");
+            string SPName = GetSPName(SPPrefix, "fuzzysearch");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
@@ -243,7 +243,7 @@ namespace com.solletra.project.module.dataaccess
         public List<HelpFundsInfo> Search(HelpFundsInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "search");
+            string SPName = GetSPName(SPPrefix, "search");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
@@ -333,7 +333,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetFuzzyCount(HelpFundsFuzzyInfo info, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "fuzzysearch");
+            string SPName = GetSPName(SPPrefix, "fuzzysearch");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
@@ -349,7 +349,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetCount(HelpFundsInfo info, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "search");
+            string SPName = GetSPName(SPPrefix, "search");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
 

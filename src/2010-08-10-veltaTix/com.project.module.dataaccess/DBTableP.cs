@@ -167,7 +167,7 @@ namespace com.solletra.project.module.dataaccess
         public List<TablePInfo> FuzzySearch(TablePFuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "fuzzysearch");
+            string SPName = GetSPName(SPPrefix, "fuzzysearch");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
@@ -187,7 +187,7 @@ namespace com.solletra.project.module.dataaccess
         public List<TablePInfo> Search(TablePInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "search");
+            string SPName = GetSPName(SPPrefix, "search");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
@@ -277,7 +277,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetFuzzyCount(TablePFuzzyInfo info, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "fuzzysearch");
+            string SPName = GetSPName(SPPrefix, "fuzzysearch");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
@@ -293,7 +293,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetCount(TablePInfo info, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "search");
+            string SPName = GetSPName(SPPrefix, "search");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
 

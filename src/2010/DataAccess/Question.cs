@@ -223,7 +223,7 @@ namespace com.solletra.project.module.dataaccess
 			paramPageSize.Value = pageSize;
 			lstParams.Add(paramPageSize);
 
-			if (Validation.ValidateNull(orderBy))
+			if (!Validation.ValidateNull(orderBy))
 			{
 				SqlParameter paramOrderBy = new SqlParameter("@orderby", System.Data.SqlDbType.VarChar, 100);
 				paramOrderBy.Value = orderBy;

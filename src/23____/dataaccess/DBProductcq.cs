@@ -166,7 +166,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(parameter);
             //装载其他参数
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 parameter = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 parameter.Value = orderBy;

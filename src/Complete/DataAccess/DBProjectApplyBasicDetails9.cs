@@ -145,7 +145,7 @@ namespace com.solletra.project.module.dataaccess
             string userRole)
         {
             string spPrefix = info.GetSPPrefix();
-            string spName = this.GetSPName(spPrefix, "fuzzysearch");
+            string spName = GetSPName(spPrefix, "fuzzysearch");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return this.SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
@@ -154,7 +154,7 @@ namespace com.solletra.project.module.dataaccess
             string userRole)
         {
             string spPrefix = info.GetSPPrefix();
-            string spName = this.GetSPName(spPrefix, "search");
+            string spName = GetSPName(spPrefix, "search");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return this.SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
@@ -171,7 +171,7 @@ namespace com.solletra.project.module.dataaccess
             paramPageSize.Value = pageSize;
             lstParams.Add(paramPageSize);
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter paramOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 paramOrderBy.Value = orderBy;
@@ -222,7 +222,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetFuzzyCount(ProjectApplyBasicDetails9FuzzyInfo info, string userRole)
         {
             string spPrefix = info.GetSPPrefix();
-            string spName = this.GetSPName(spPrefix, "fuzzysearch");
+            string spName = GetSPName(spPrefix, "fuzzysearch");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return this.GetCountHelp(spName, lstParams, userRole);
@@ -230,7 +230,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetCount(ProjectApplyBasicDetails9Info info, string userRole)
         {
             string spPrefix = info.GetSPPrefix();
-            string spName = this.GetSPName(spPrefix, "search");
+            string spName = GetSPName(spPrefix, "search");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return this.GetCountHelp(spName, lstParams, userRole);

@@ -99,7 +99,7 @@ namespace com.solletra.project.module.dataaccess
             string userRole)
         {
             string spPrefix = info.GetSPPrefix();
-            string spName = this.GetSPName(spPrefix, "search");
+            string spName = GetSPName(spPrefix, "search");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return this.SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
@@ -116,7 +116,7 @@ namespace com.solletra.project.module.dataaccess
             paramPageSize.Value = pageSize;
             lstParams.Add(paramPageSize);
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter paramOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 paramOrderBy.Value = orderBy;
@@ -169,7 +169,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetCount(TblDevCenterFujianInfo info, string userRole)
         {
             string spPrefix = info.GetSPPrefix();
-            string spName = this.GetSPName(spPrefix, "search");
+            string spName = GetSPName(spPrefix, "search");
 
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return this.GetCountHelp(spName, lstParams, userRole);

@@ -184,7 +184,7 @@ namespace com.solletra.project.module.dataaccess
 		public List<ProjectApplyECommerceDetails1Info> FuzzySearch(ProjectApplyECommerceDetails1FuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc,string userRole)
 		{
 			string sPPrefix = info.GetSPPrefix();
-			string spName = this.GetSPName(sPPrefix, "fuzzysearch");
+			string spName = GetSPName(sPPrefix, "fuzzysearch");
 			List<SqlParameter> lstParams = info.GetSqlParameters(false);
 			return this.SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc,userRole);
 		}
@@ -192,7 +192,7 @@ namespace com.solletra.project.module.dataaccess
 		public List<ProjectApplyECommerceDetails1Info> Search(ProjectApplyECommerceDetails1Info info, int pageIndex, int pageSize, string orderBy, bool isDesc,string userRole)
 		{
 			string sPPrefix = info.GetSPPrefix();
-			string spName = this.GetSPName(sPPrefix, "search");
+			string spName = GetSPName(sPPrefix, "search");
 			List<SqlParameter> lstParams = info.GetSqlParameters(false);
 			return this.SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc,userRole);
 		}
@@ -206,7 +206,7 @@ namespace com.solletra.project.module.dataaccess
 			param = new SqlParameter("@pagesize", System.Data.SqlDbType.Int);
 			param.Value = pageSize;
 			lstParams.Add(param);
-			if (com.solletra.project.module.utility.Validation.ValidateNull(orderBy))
+			if (!com.solletra.project.module.utility.Validation.ValidateNull(orderBy))
 			{
 				param = new SqlParameter("@orderby", System.Data.SqlDbType.VarChar, 100);
 				param.Value = orderBy;
@@ -251,7 +251,7 @@ namespace com.solletra.project.module.dataaccess
 		public int GetFuzzyCount(ProjectApplyECommerceDetails1FuzzyInfo info,string userRole)
 		{
 			string sPPrefix = info.GetSPPrefix();
-			string spName = this.GetSPName(sPPrefix, "fuzzysearch");
+			string spName = GetSPName(sPPrefix, "fuzzysearch");
 			List<SqlParameter> lstParams = info.GetSqlParameters(false);
 			return this.GetCountHelp(spName, lstParams,userRole);
 		}
@@ -259,7 +259,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetCount(ProjectApplyECommerceDetails1Info info,string userRole)
         {
             string sPPrefix = info.GetSPPrefix();
-			string spName = this.GetSPName(sPPrefix, "search");
+			string spName = GetSPName(sPPrefix, "search");
 			List<SqlParameter> lstParams = info.GetSqlParameters(false);
 			return this.GetCountHelp(spName, lstParams,userRole);
         }

@@ -112,7 +112,7 @@ namespace com.solletra.project.module.dataaccess
 		public List<ProjectApplyECommerceDevelopDetails2Info> FuzzySearch(ProjectApplyECommerceDevelopDetails2FuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc,string userRole)
 		{
 			string sPPrefix = info.GetSPPrefix();
-			string spName = this.GetSPName(sPPrefix, "fuzzysearch");
+			string spName = GetSPName(sPPrefix, "fuzzysearch");
 			List<SqlParameter> lstParams = info.GetSqlParameters(false);
 			return this.SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc,userRole);
 		}
@@ -120,7 +120,7 @@ namespace com.solletra.project.module.dataaccess
 		public List<ProjectApplyECommerceDevelopDetails2Info> Search(ProjectApplyECommerceDevelopDetails2Info info, int pageIndex, int pageSize, string orderBy, bool isDesc,string userRole)
 		{
 			string sPPrefix = info.GetSPPrefix();
-			string spName = this.GetSPName(sPPrefix, "search");
+			string spName = GetSPName(sPPrefix, "search");
 			List<SqlParameter> lstParams = info.GetSqlParameters(false);
 			return this.SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc,userRole);
 		}
@@ -134,7 +134,7 @@ namespace com.solletra.project.module.dataaccess
 			param = new SqlParameter("@pagesize", System.Data.SqlDbType.Int);
 			param.Value = pageSize;
 			lstParams.Add(param);
-			if (com.solletra.project.module.utility.Validation.ValidateNull(orderBy))
+			if (!com.solletra.project.module.utility.Validation.ValidateNull(orderBy))
 			{
 				param = new SqlParameter("@orderby", System.Data.SqlDbType.VarChar, 100);
 				param.Value = orderBy;
@@ -179,7 +179,7 @@ namespace com.solletra.project.module.dataaccess
 		public int GetFuzzyCount(ProjectApplyECommerceDevelopDetails2FuzzyInfo info,string userRole)
 		{
 			string sPPrefix = info.GetSPPrefix();
-			string spName = this.GetSPName(sPPrefix, "fuzzysearch");
+			string spName = GetSPName(sPPrefix, "fuzzysearch");
 			List<SqlParameter> lstParams = info.GetSqlParameters(false);
 			return this.GetCountHelp(spName, lstParams,userRole);
 		}
@@ -187,7 +187,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetCount(ProjectApplyECommerceDevelopDetails2Info info,string userRole)
         {
             string sPPrefix = info.GetSPPrefix();
-			string spName = this.GetSPName(sPPrefix, "search");
+			string spName = GetSPName(sPPrefix, "search");
 			List<SqlParameter> lstParams = info.GetSqlParameters(false);
 			return this.GetCountHelp(spName, lstParams,userRole);
         }

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Configuration;
 
 using com.solletra.project.module.utility;
-using com.project.module.plugin;
+using com.solletra.project.module.plugin;
 
 namespace com.solletra.project.module.dataaccess
 {  

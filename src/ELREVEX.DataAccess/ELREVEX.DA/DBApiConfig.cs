@@ -37,12 +37,12 @@ namespace com.solletra.project.module.dataaccess
 
         public int Insert(ApiConfigInfo info)
         {
-            return base.Insert<ApiConfigInfo>(info);
+            return base.Insert(info);
         }
 
         public void Update(ApiConfigInfo info)
         {
-            base.Update<ApiConfigInfo>(info);
+            base.Update(info);
         }
 
         public void Delete(int apiid)
@@ -160,7 +160,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(param);
 
             SqlParameter paramOrderBy;
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 paramOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 paramOrderBy.Value = orderBy;

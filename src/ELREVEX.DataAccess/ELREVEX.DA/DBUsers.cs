@@ -47,12 +47,12 @@ namespace com.solletra.project.module.dataaccess
 
         public int Insert(UsersInfo info)
         {
-            return base.Insert<UsersInfo>(info);
+            return base.Insert(info);
         }
 
         public void Update(UsersInfo info)
         {
-            base.Update<UsersInfo>(info);
+            base.Update(info);
         }
 
         public void Delete(int userid)
@@ -214,7 +214,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(param);
 
             SqlParameter paramOrderBy;
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 paramOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 paramOrderBy.Value = orderBy;

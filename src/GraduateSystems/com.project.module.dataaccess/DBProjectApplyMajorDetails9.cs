@@ -172,7 +172,7 @@ namespace com.solletra.project.module.dataaccess
             pPageSize.Value = pageSize;
             lstParams.Add(pPageSize);
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter pOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 pOrderBy.Value = orderBy;

@@ -180,7 +180,7 @@ namespace com.solletra.project.module.dataaccess
 
             return resultCount;
         }
-        protected string GetSPName(string spPrefix, string commandName)
+        protected static string GetSPName(string spPrefix, string commandName)
         {
             if (Validation.ValidateNull(spPrefix) || Validation.ValidateNull(commandName))
                 throw new ApplicationException("the parameter in the GetSPName is null");

@@ -211,7 +211,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter parameterPageSize = new SqlParameter("@pagesize", SqlDbType.Int);
             parameterPageSize.Value = pageSize;
             lstParams.Add(parameterPageSize);
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter parameterOrderby = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 parameterOrderby.Value = orderBy;

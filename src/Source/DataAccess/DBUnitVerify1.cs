@@ -189,7 +189,7 @@ namespace com.solletra.project.module.dataaccess
             paramPageSize.Value = pageSize;
             lstParams.Add(paramPageSize);
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter paramOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 paramOrderBy.Value = orderBy;

@@ -192,7 +192,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = pageSize;
 			lstParams.Add(param);
 
-            if(Validation.ValidateNull(orderBy))//排序字段
+            if (!Validation.ValidateNull(orderBy))//排序字段
 			{
 				param = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
 				param.Value = orderBy;

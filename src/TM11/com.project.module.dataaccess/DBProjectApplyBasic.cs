@@ -174,7 +174,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = pageSize;
 			lstParams.Add(param);
 
-            if(Validation.ValidateNull(orderBy))//排序字段
+            if (!Validation.ValidateNull(orderBy))//排序字段
 			{
 				param = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
 				param.Value = orderBy;
@@ -265,7 +265,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = pageSize;
 			lstParams.Add(param);
 
-            if(Validation.ValidateNull(orderBy))//排序字段
+            if (!Validation.ValidateNull(orderBy))//排序字段
 			{
 				param = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
 				param.Value = orderBy;

@@ -209,7 +209,7 @@ namespace com.solletra.project.module.dataaccess
             param.Value = pageSize;
             lstParams.Add(param);
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 param = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 param.Value = orderBy;

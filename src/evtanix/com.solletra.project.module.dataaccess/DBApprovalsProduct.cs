@@ -176,7 +176,7 @@ namespace com.solletra.project.module.dataaccess
             param = new SqlParameter("@pagesize", System.Data.SqlDbType.Int);
             param.Value = pageSize;
             lstParams.Add(param);
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 param = new SqlParameter("@orderby", System.Data.SqlDbType.VarChar, 100);
                 param.Value = orderBy;

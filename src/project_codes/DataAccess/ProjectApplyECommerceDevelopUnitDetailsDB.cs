@@ -144,7 +144,7 @@ param=new SqlParameter("@pagesize",SqlDbType.Int);
 param.Value=pageSize;
 lstParams.Add(param);
 
-if (Validation.ValidateNull(orderBy))
+if (!Validation.ValidateNull(orderBy))
 {
 param=new SqlParameter("@orderby",SqlDbType.VarChar,100);
 param.Value=orderBy;

@@ -496,7 +496,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter paraSize = new SqlParameter("@pagesize", SqlDbType.Int);
             paraSize.Value = pageSize;
             lstParams.Add(paraSize);
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter paraOrder = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 paraOrder.Value = orderBy;

@@ -211,7 +211,7 @@ namespace com.solletra.project.module.dataaccess
 			lstParams.Add(new SqlParameter("@pagesize",SqlDbType.Int));
             lstParams[lstParams.Count - 1].Value = pageSize;
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
 				lstParams.Add(new SqlParameter("@orderby",SqlDbType.VarChar,100));
                 lstParams[lstParams.Count - 1].Value = orderBy;

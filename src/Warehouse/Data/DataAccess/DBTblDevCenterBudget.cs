@@ -268,7 +268,7 @@ namespace com.solletra.project.module.dataaccess
             spPageSize.Value = pageSize;
             lstParams.Add(spPageSize);
             //排序字段
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter spOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 spOrderBy.Value = orderBy;

@@ -187,7 +187,7 @@ namespace com.solletra.project.module.dataaccess
             paramPageSize.Value = pageSize;
             lstParams.Add(paramPageSize);
 
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter paramOrderby = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 paramOrderby.Value = orderBy;

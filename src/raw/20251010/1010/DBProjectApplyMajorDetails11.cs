@@ -163,7 +163,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter parameterpagesize = new SqlParameter("@pagesize", SqlDbType.Int);
             parameterpagesize.Value = pageSize;
             lstParams.Add(parameterpagesize);
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter parameterorderby = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 parameterorderby.Value = orderBy;

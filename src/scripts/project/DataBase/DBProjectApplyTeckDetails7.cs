@@ -287,7 +287,7 @@ namespace com.solletra.project.module.dataaccess
 						lstParams.Add(_SqlPageSize);
 
 
-						if (Validation.ValidateNull(orderBy))
+						if (!Validation.ValidateNull(orderBy))
 						{
 								SqlParameter _SqlOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
 								_SqlOrderBy.Value = orderBy;

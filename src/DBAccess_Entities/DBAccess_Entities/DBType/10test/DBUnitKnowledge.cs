@@ -195,7 +195,7 @@ namespace com.solletra.project.module.dataaccess
 			param1.Value = pageSize;
 			lstParams.Add(param1);
 			
-			if (Validation.ValidateNull(orderBy))
+			if (!Validation.ValidateNull(orderBy))
 			{
 				SqlParameter paramOrderBy = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
 				paramOrderBy.Value = orderBy;

@@ -346,7 +346,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter parameterPageSize = new SqlParameter("@pagesize", SqlDbType.Int);
             parameterPageSize.Value = pageSize;
             lstParams.Add(parameterPageSize);
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
                 SqlParameter parameterOrderBy = new SqlParameter("@orderby", System.Data.SqlDbType.VarChar, 100);
                 parameterOrderBy.Value = orderBy;

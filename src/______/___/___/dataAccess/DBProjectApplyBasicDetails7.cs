@@ -131,7 +131,7 @@ namespace com.solletra.project.module.dataaccess
         public List<ProjectApplyBasicDetails7Info> FuzzySearch(ProjectApplyBasicDetails7FuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "fuzzysearch");
+            string SPName = GetSPName(SPPrefix, "fuzzysearch");
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -139,7 +139,7 @@ namespace com.solletra.project.module.dataaccess
         public List<ProjectApplyBasicDetails7Info> Search(ProjectApplyBasicDetails7Info info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "search");
+            string SPName = GetSPName(SPPrefix, "search");
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -202,7 +202,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetFuzzyCount(ProjectApplyBasicDetails7FuzzyInfo info, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "fuzzysearch");
+            string SPName = GetSPName(SPPrefix, "fuzzysearch");
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return GetCountHelp(SPName, lstParams, userRole);
         }
@@ -210,7 +210,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetCount(ProjectApplyBasicDetails7Info info, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "search");
+            string SPName = GetSPName(SPPrefix, "search");
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return GetCountHelp(SPName, lstParams, userRole);
         }

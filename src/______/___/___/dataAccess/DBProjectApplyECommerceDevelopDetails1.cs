@@ -133,7 +133,7 @@ namespace com.solletra.project.module.dataaccess
         public List<ProjectApplyECommerceDevelopDetails1Info> FuzzySearch(ProjectApplyECommerceDevelopDetails1FuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "fuzzysearch");
+            string SPName = GetSPName(SPPrefix, "fuzzysearch");
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -141,7 +141,7 @@ namespace com.solletra.project.module.dataaccess
         public List<ProjectApplyECommerceDevelopDetails1Info> Search(ProjectApplyECommerceDevelopDetails1Info info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "search");
+            string SPName = GetSPName(SPPrefix, "search");
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -204,7 +204,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetFuzzyCount(ProjectApplyECommerceDevelopDetails1FuzzyInfo info, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "fuzzysearch");
+            string SPName = GetSPName(SPPrefix, "fuzzysearch");
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return GetCountHelp(SPName, lstParams, userRole);
         }
@@ -212,7 +212,7 @@ namespace com.solletra.project.module.dataaccess
         public int GetCount(ProjectApplyECommerceDevelopDetails1Info info, string userRole)
         {
             string SPPrefix = info.GetSPPrefix();
-            string SPName = this.GetSPName(SPPrefix, "search");
+            string SPName = GetSPName(SPPrefix, "search");
             List<SqlParameter> lstParams = info.GetSqlParameters(false);
             return GetCountHelp(SPName, lstParams, userRole);
         }

@@ -215,7 +215,7 @@ namespace com.solletra.project.module.dataaccess
 			prmpagesize.Value = pageSize;
 			lstParams.Add(prmpagesize);
 				
-            if (Validation.ValidateNull(orderBy))
+            if (!Validation.ValidateNull(orderBy))
             {
 				SqlParameter prmorder = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
 				prmorder.Value = orderBy;

@@ -31,7 +31,7 @@ namespace com.solletra.project.module.dataaccess
             sParmPagesize.Value = pagesize;
             CmdParmsList.Add(sParmPagesize);
 
-            if (Validation.ValidateNull(orderby))
+            if (!Validation.ValidateNull(orderby))
             {
                 SqlParameter sParmstrtype = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 sParmstrtype.Value = orderby;
@@ -160,7 +160,7 @@ namespace com.solletra.project.module.dataaccess
             sParmPagesize.Value = pagesize;
             CmdParmsList.Add(sParmPagesize);
 
-            if (Validation.ValidateNull(orderby))
+            if (!Validation.ValidateNull(orderby))
             {
                 SqlParameter sParmstrtype = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 sParmstrtype.Value = orderby;
@@ -272,7 +272,7 @@ namespace com.solletra.project.module.dataaccess
             sParmPagesize.Value = pagesize;
             CmdParmsList.Add(sParmPagesize);
 
-            if (Validation.ValidateNull(orderby))
+            if (!Validation.ValidateNull(orderby))
             {
                 SqlParameter sParmstrtype = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 sParmstrtype.Value = orderby;
@@ -403,7 +403,7 @@ namespace com.solletra.project.module.dataaccess
             sParmPagesize.Value = pagesize;
             CmdParmsList.Add(sParmPagesize);
 
-            if (Validation.ValidateNull(orderby))
+            if (!Validation.ValidateNull(orderby))
             {
                 SqlParameter sParmstrtype = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
                 sParmstrtype.Value = orderby;

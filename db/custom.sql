@@ -1,0 +1,1 @@
+-- The named procedures of the data-access classes, written by hand.

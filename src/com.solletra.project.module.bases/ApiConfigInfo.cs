@@ -1,0 +1,19 @@
+using System;
+
+namespace com.solletra.project.module.bases
+{
+    public class ApiConfigInfo : Entity
+    {
+        public int? ApiID { get; set; }
+        public string ApiIp { get; set; }
+        public string ApiUserName { get; set; }
+        public string ApiPassword { get; set; }
+        public string ApiCode { get; set; }
+        public string ApiDatabase { get; set; }
+        public int? ApiIsable { get; set; }
+    }
+
+    public class ApiConfigFuzzyInfo : ApiConfigInfo
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace com.solletra.project.module.bases
+{
+    public class CodeMasterInfo : Entity
+    {
+        public string CodeKey { get; set; }
+        public string CodeType { get; set; }
+        public string CodeText { get; set; }
+        public string nvarchar { get; set; }
+    }
+
+    public class CodeMasterFuzzyInfo : CodeMasterInfo
+    {
+    }
+}

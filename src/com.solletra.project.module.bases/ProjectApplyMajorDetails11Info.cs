@@ -1,0 +1,19 @@
+using System;
+
+namespace com.solletra.project.module.bases
+{
+    public class ProjectApplyMajorDetails11Info : Entity
+    {
+        public int? DetailsID { get; set; }
+        public int? ProjectID { get; set; }
+        public string ProLname { get; set; }
+        public string ProKanwu { get; set; }
+        public string ProjectYear { get; set; }
+        public string Authior { get; set; }
+        public string ProPaiming { get; set; }
+    }
+
+    public class ProjectApplyMajorDetails11FuzzyInfo : ProjectApplyMajorDetails11Info
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace com.solletra.project.module.bases
+{
+    public class ProjectApplyMajorDetails3Info : Entity
+    {
+        public int? DetailsID { get; set; }
+        public int? ProjectID { get; set; }
+        public string ProXm { get; set; }
+        public string ProAge { get; set; }
+        public string ProZwZc { get; set; }
+        public string ProFg { get; set; }
+        public string ProSunit { get; set; }
+        public string ProSign { get; set; }
+    }
+
+    public class ProjectApplyMajorDetails3FuzzyInfo : ProjectApplyMajorDetails3Info
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace com.solletra.project.module.bases
+{
+    public class ProjectApplyTeckDetails13Info : Entity
+    {
+        public int? DetailID { get; set; }
+        public int? ProID { get; set; }
+        public string FileName { get; set; }
+        public string FilePath { get; set; }
+    }
+
+    public class ProjectApplyTeckDetails13FuzzyInfo : ProjectApplyTeckDetails13Info
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace com.solletra.project.module.bases
+{
+    public class StatisticInfo : Entity
+    {
+        public int? StatisticID { get; set; }
+        public int? TotalNum { get; set; }
+        public int? OnlineNum { get; set; }
+    }
+
+    public class StatisticFuzzyInfo : StatisticInfo
+    {
+    }
+}

@@ -1,0 +1,131 @@
+using System;
+
+namespace com.solletra.project.module.bases
+{
+    public class TblDevCenterBudgetInfo : Entity
+    {
+        public int? BudgetID { get; set; }
+        public int? ProID { get; set; }
+        public double? BudgetAll { get; set; }
+        public double? AlreadySum { get; set; }
+        public double? AlreadyGovSum { get; set; }
+        public double? AlreadyCityKJJSum { get; set; }
+        public double? AlreadyQuKJJSum { get; set; }
+        public double? AlreadySelfSum { get; set; }
+        public double? AlreadySelfHave { get; set; }
+        public double? AlreadySelfBank { get; set; }
+        public double? AlreadySelfOther { get; set; }
+        public double? NewAddSum { get; set; }
+        public double? NewAddGovSum { get; set; }
+        public double? NewAddCityKJJSum { get; set; }
+        public double? NewAddQuKJJSum { get; set; }
+        public double? NewAddSelfSum { get; set; }
+        public double? NewAddSelfHaveSum { get; set; }
+        public double? NewAddSelfBankSum { get; set; }
+        public double? NewAddSelfOtherSum { get; set; }
+        public int? NewAddFirstYear { get; set; }
+        public double? NewAddFirstSum { get; set; }
+        public double? NewAddFirstGovSum { get; set; }
+        public double? NewAddFirstCityKJJ { get; set; }
+        public double? NewAddFirstQuKJJ { get; set; }
+        public double? NewAddFirstSelfSum { get; set; }
+        public double? NewAddFirstSelfHave { get; set; }
+        public double? NewAddFirstSelfBank { get; set; }
+        public double? NewAddFirstSelfOther { get; set; }
+        public int? NewAddSecondYear { get; set; }
+        public double? NewAddSecondSum { get; set; }
+        public double? NewAddSecondGovSum { get; set; }
+        public double? NewAddSecondCityKJJ { get; set; }
+        public double? NewAddSecondQuKJJ { get; set; }
+        public double? NewAddSecondSelfSum { get; set; }
+        public double? NewAddSecondSelfHave { get; set; }
+        public double? NewAddSecondSelfBank { get; set; }
+        public double? NewAddSecondSelfOther { get; set; }
+        public int? NewAddThirdYear { get; set; }
+        public double? NewAddThirdSum { get; set; }
+        public double? NewAddThirdGovSum { get; set; }
+        public double? NewAddThirdCityKJJ { get; set; }
+        public double? NewAddThirdQuKJJ { get; set; }
+        public double? NewAddThirdSelfSum { get; set; }
+        public double? NewAddThirdSelfHave { get; set; }
+        public double? NewAddThirdSelfBank { get; set; }
+        public double? NewAddThirdSelfOther { get; set; }
+        public double? NewAddJijianSum { get; set; }
+        public double? NewAddJijianSelf { get; set; }
+        public string NewAddJijianSelfUse { get; set; }
+        public double? NewAddJijianKJJ { get; set; }
+        public string NewAddJijianKJJUse { get; set; }
+        public double? NewAddRenyuanSum { get; set; }
+        public double? NewAddRenyuanSelf { get; set; }
+        public string NewAddRenyuanSelfUse { get; set; }
+        public double? NewAddRenyuanKJJ { get; set; }
+        public string NewAddRenyuanKJJUse { get; set; }
+        public double? NewAddFuzerenSum { get; set; }
+        public double? NewAddFuzerenSelf { get; set; }
+        public string NewAddFuzerenSelfUse { get; set; }
+        public double? NewAddFuzerenKJJ { get; set; }
+        public string NewAddFuzerenKJJUse { get; set; }
+        public double? NewAddDeveloperSum { get; set; }
+        public double? NewAddDeveloperSelf { get; set; }
+        public string NewAddDeveloperSelfUse { get; set; }
+        public double? NewAddDeveloperKJJ { get; set; }
+        public string NewAddDeveloperKJJUse { get; set; }
+        public double? NewAddEquipSum { get; set; }
+        public double? NewAddEquipSelf { get; set; }
+        public string NewAddEquipSelfUse { get; set; }
+        public double? NewAddEquipKJJ { get; set; }
+        public string NewAddEquipKJJUse { get; set; }
+        public double? NewAddGouzhiSum { get; set; }
+        public double? NewAddGouzhiSelf { get; set; }
+        public string NewAddGouzhiSelfUse { get; set; }
+        public double? NewAddGouzhiKJJ { get; set; }
+        public string NewAddGouzhiKJJUse { get; set; }
+        public double? NewAddShizhiSum { get; set; }
+        public double? NewAddShizhiSelf { get; set; }
+        public string NewAddShizhiSelfUse { get; set; }
+        public double? NewAddShizhiKJJ { get; set; }
+        public string NewAddShizhiKJJUse { get; set; }
+        public double? NewAddCailiaoSum { get; set; }
+        public double? NewAddCailiaoSelf { get; set; }
+        public string NewAddCailiaoSelfUse { get; set; }
+        public double? NewAddCailiaoKJJ { get; set; }
+        public string NewAddCailiaoKJJUse { get; set; }
+        public double? NewAddYihaopinSum { get; set; }
+        public double? NewAddYihaopinSelf { get; set; }
+        public string NewAddYihaopinSelfUse { get; set; }
+        public double? NewAddYihaopinKJJ { get; set; }
+        public string NewAddYihaopinKJJUse { get; set; }
+        public double? NewAddDongliSum { get; set; }
+        public double? NewAddDongliSelf { get; set; }
+        public string NewAddDongliSelfUse { get; set; }
+        public double? NewAddDongliKJJ { get; set; }
+        public string NewAddDongliKJJUse { get; set; }
+        public double? NewAddWaixieSum { get; set; }
+        public double? NewAddWaixieSelf { get; set; }
+        public string NewAddWaixieSelfUse { get; set; }
+        public double? NewAddWaixieKJJ { get; set; }
+        public string NewAddWaixieKJJUse { get; set; }
+        public double? NewAddMeetingSum { get; set; }
+        public double? NewAddMeetingSelf { get; set; }
+        public string NewAddMeetingSelfUse { get; set; }
+        public double? NewAddMeetingKJJ { get; set; }
+        public string NewAddMeetingKJJUse { get; set; }
+        public double? NewAddManageSum { get; set; }
+        public double? NewAddManageSelf { get; set; }
+        public string NewAddManageSelfUse { get; set; }
+        public double? NewAddManageKJJ { get; set; }
+        public string NewAddManageKJJUse { get; set; }
+        public double? NewAddOtherSum { get; set; }
+        public double? NewAddOtherSelf { get; set; }
+        public string NewAddOtherSelfUse { get; set; }
+        public double? NewAddOtherKJJ { get; set; }
+        public string NewAddOtherKJJUse { get; set; }
+        public double? NewAddAllSum { get; set; }
+        public double? NewAddAllSelfSum { get; set; }
+        public double? NewAddAllKJJSum { get; set; }
+    }
+
+    public class TblDevCenterBudgetFuzzyInfo : TblDevCenterBudgetInfo
+    {
+    }
+}
