@@ -72,6 +72,11 @@ namespace System.Data.SqlClient
             }
 
             List<string> declared = GetDeclaredParameters(command);
+            if (declared == null)
+            {
+                command.CommandText = "CALL `" + CommandText + "`()";
+                return command;
+            }
             Dictionary<string, SqlParameter> supplied = new Dictionary<string, SqlParameter>();
             foreach (SqlParameter parameter in Parameters.Items)
             {
@@ -105,22 +110,29 @@ namespace System.Data.SqlClient
             if (declaredParameters.TryGetValue(key, out names))
                 return names;
 
-            names = new List<string>();
+            // no row: no such procedure, and MariaDB itself says so when it is called
+            List<string> found = null;
             using (MySqlCommand lookup = new MySqlCommand(
-                "SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() " +
-                "AND SPECIFIC_NAME = @name AND ROUTINE_TYPE = 'PROCEDURE' ORDER BY ORDINAL_POSITION",
+                "SELECT p.PARAMETER_NAME FROM information_schema.ROUTINES r LEFT JOIN information_schema.PARAMETERS p " +
+                "ON p.SPECIFIC_SCHEMA = r.ROUTINE_SCHEMA AND p.SPECIFIC_NAME = r.ROUTINE_NAME " +
+                "WHERE r.ROUTINE_SCHEMA = DATABASE() AND r.ROUTINE_NAME = @name AND r.ROUTINE_TYPE = 'PROCEDURE' " +
+                "ORDER BY p.ORDINAL_POSITION",
                 command.Connection, command.Transaction))
             {
                 lookup.Parameters.AddWithValue("@name", CommandText);
                 using (MySqlDataReader reader = lookup.ExecuteReader())
                 {
                     while (reader.Read())
-                        names.Add(reader.GetString(0).ToLowerInvariant());
+                    {
+                        found = found ?? new List<string>();
+                        if (!reader.IsDBNull(0))
+                            found.Add(reader.GetString(0).ToLowerInvariant());
+                    }
                 }
             }
-            if (names.Count > 0)
-                declaredParameters[key] = names;
-            return names;
+            if (found != null)
+                declaredParameters[key] = found;
+            return found;
         }
 
         private static object ValueOf(SqlParameter parameter)
