@@ -588,3 +588,49 @@ BEGIN
 END//
 
 DELIMITER ;
+
+DELIMITER //
+
+-- users_getbyusername: the row of the user of that name.
+DROP PROCEDURE IF EXISTS `users_getbyusername`//
+CREATE PROCEDURE `users_getbyusername`(IN `username` VARCHAR(20))
+BEGIN
+    SELECT * FROM `users` WHERE `users`.`UserName` = `username`;
+END//
+
+-- users_login: records the sign-in on the user's row: last login time now, the login IP, attempts back to 0.
+DROP PROCEDURE IF EXISTS `users_login`//
+CREATE PROCEDURE `users_login`(IN `username` VARCHAR(20), IN `loginip` VARCHAR(50))
+BEGIN
+    UPDATE `users` SET `users`.`LastLoginTime` = NOW(), `users`.`LoginIP` = `loginip`, `users`.`LoginAttempt` = 0
+    WHERE `users`.`UserName` = `username`;
+END//
+
+-- users_logout: records the sign-out on the user's row: no login IP is held for the user any more.
+DROP PROCEDURE IF EXISTS `users_logout`//
+CREATE PROCEDURE `users_logout`(IN `username` VARCHAR(20))
+BEGIN
+    UPDATE `users` SET `users`.`LoginIP` = NULL WHERE `users`.`UserName` = `username`;
+END//
+
+-- users_search_by_project_unit_info_id: the users (exact filter as users_search) that a projectuser row
+-- joins to the project unit unitinfoid; docount = 1: their count.
+DROP PROCEDURE IF EXISTS `users_search_by_project_unit_info_id`//
+CREATE PROCEDURE `users_search_by_project_unit_info_id`(IN `UserID` int(11), IN `UserName` text, IN `Password` text, IN `Type` text, IN `RoleID` int(11), IN `IsActive` text, IN `IsApprove` text, IN `LastLoginTime` datetime, IN `LoginIP` text, IN `CreateTime` datetime, IN `LoginAttempt` int(11), IN `LoginAttempTime` datetime, IN `Email` text, IN `RealName` text, IN `Skin` int(11), IN `ServerAddress` text,
+    IN `unitinfoid` INT, IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT, IN `userrole` VARCHAR(4000))
+BEGIN
+    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`UserID`', `orderby`);
+    IF `desc` = 1 THEN
+        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
+    END IF;
+    IF `docount` = 1 THEN
+        EXECUTE IMMEDIATE 'SELECT COUNT(*) FROM `users` WHERE (? IS NULL OR `UserID` = ?) AND (? IS NULL OR `UserName` = ?) AND (? IS NULL OR `Password` = ?) AND (? IS NULL OR `Type` = ?) AND (? IS NULL OR `RoleID` = ?) AND (? IS NULL OR `IsActive` = ?) AND (? IS NULL OR `IsApprove` = ?) AND (? IS NULL OR `LastLoginTime` = ?) AND (? IS NULL OR `LoginIP` = ?) AND (? IS NULL OR `CreateTime` = ?) AND (? IS NULL OR `LoginAttempt` = ?) AND (? IS NULL OR `LoginAttempTime` = ?) AND (? IS NULL OR `Email` = ?) AND (? IS NULL OR `RealName` = ?) AND (? IS NULL OR `Skin` = ?) AND (? IS NULL OR `ServerAddress` = ?) AND EXISTS (SELECT 1 FROM `projectuser` AS `p` WHERE `p`.`UserID` = `users`.`UserID` AND `p`.`UnitInfoID` = ?)'
+            USING `UserID`, `UserID`, `UserName`, `UserName`, `Password`, `Password`, `Type`, `Type`, `RoleID`, `RoleID`, `IsActive`, `IsActive`, `IsApprove`, `IsApprove`, `LastLoginTime`, `LastLoginTime`, `LoginIP`, `LoginIP`, `CreateTime`, `CreateTime`, `LoginAttempt`, `LoginAttempt`, `LoginAttempTime`, `LoginAttempTime`, `Email`, `Email`, `RealName`, `RealName`, `Skin`, `Skin`, `ServerAddress`, `ServerAddress`, `unitinfoid`;
+    ELSE
+        EXECUTE IMMEDIATE CONCAT('SELECT * FROM `users` WHERE (? IS NULL OR `UserID` = ?) AND (? IS NULL OR `UserName` = ?) AND (? IS NULL OR `Password` = ?) AND (? IS NULL OR `Type` = ?) AND (? IS NULL OR `RoleID` = ?) AND (? IS NULL OR `IsActive` = ?) AND (? IS NULL OR `IsApprove` = ?) AND (? IS NULL OR `LastLoginTime` = ?) AND (? IS NULL OR `LoginIP` = ?) AND (? IS NULL OR `CreateTime` = ?) AND (? IS NULL OR `LoginAttempt` = ?) AND (? IS NULL OR `LoginAttempTime` = ?) AND (? IS NULL OR `Email` = ?) AND (? IS NULL OR `RealName` = ?) AND (? IS NULL OR `Skin` = ?) AND (? IS NULL OR `ServerAddress` = ?) AND EXISTS (SELECT 1 FROM `projectuser` AS `p` WHERE `p`.`UserID` = `users`.`UserID` AND `p`.`UnitInfoID` = ?) ORDER BY ', order_list,
+            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))
+            USING `UserID`, `UserID`, `UserName`, `UserName`, `Password`, `Password`, `Type`, `Type`, `RoleID`, `RoleID`, `IsActive`, `IsActive`, `IsApprove`, `IsApprove`, `LastLoginTime`, `LastLoginTime`, `LoginIP`, `LoginIP`, `CreateTime`, `CreateTime`, `LoginAttempt`, `LoginAttempt`, `LoginAttempTime`, `LoginAttempTime`, `Email`, `Email`, `RealName`, `RealName`, `Skin`, `Skin`, `ServerAddress`, `ServerAddress`, `unitinfoid`;
+    END IF;
+END//
+
+DELIMITER ;

@@ -8,6 +8,9 @@ using com.solletra.project.module.dataaccess;
 using com.solletra.project.module.utility;
 using Xunit;
 
+// the record jobs empty each table first, so no other test runs beside them
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Backend.Tests
 {
     /// <summary>
