@@ -105,6 +105,20 @@ namespace Backend.Tests
             Assert.NotNull(GetByID(db, idB));
         }
 
+        [Fact]
+        public void MessageSearchKeepsOnlyTheMessagesValidNowWhenAsked()
+        {
+            DBMessage messages = DBMessage.GetInstance();
+            string title = "m" + Guid.NewGuid().ToString("N");
+            int valid = messages.Insert(new MessageInfo { Title = title, StartTime = DateTime.Now.AddDays(-1), EndTime = DateTime.Now.AddDays(1) });
+            messages.Insert(new MessageInfo { Title = title, StartTime = DateTime.Now.AddDays(-3), EndTime = DateTime.Now.AddDays(-2) });
+            MessageInfo filter = new MessageInfo { Title = title };
+
+            Assert.Equal(new int?[] { valid }, messages.Search(filter, 0, 0, null, false, null, "1").Select(m => m.MsgID));
+            Assert.Equal(1, messages.GetCount(filter, null, "1"));
+            Assert.Equal(2, messages.GetCount(filter, null, "0"));
+        }
+
         private static Entity MadeUp(Type infoType, int row)
         {
             Entity info = (Entity)Activator.CreateInstance(infoType);
