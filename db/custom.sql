@@ -7,16 +7,12 @@ DROP PROCEDURE IF EXISTS `message_search`//
 CREATE PROCEDURE `message_search`(IN `MsgID` int(11), IN `Title` text, IN `Content` text, IN `SUserID` int(11), IN `SType` int(11), IN `ApplyUserView` text, IN `SUnitInfoID` int(11), IN `ApplyUnitUserView` text, IN `SRecomUnitInfoID` int(11), IN `RecomUnitUserView` text, IN `SAccpetID` int(11), IN `AccpetUserView` text, IN `SBureauID` int(11), IN `BureauUserView` text, IN `SystemID` int(11), IN `StartTime` datetime, IN `EndTime` datetime, IN `CreateTime` datetime, IN `Status` text,
     IN `isValidite` CHAR(1), IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT, IN `userrole` VARCHAR(4000))
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`MsgID`', `orderby`);
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'MsgID', `desc`, `pageindex`, `pagesize`);
     IF `docount` = 1 THEN
         EXECUTE IMMEDIATE 'SELECT COUNT(*) FROM `message` WHERE (? IS NULL OR `MsgID` = ?) AND (? IS NULL OR `Title` = ?) AND (? IS NULL OR `Content` = ?) AND (? IS NULL OR `SUserID` = ?) AND (? IS NULL OR `SType` = ?) AND (? IS NULL OR `ApplyUserView` = ?) AND (? IS NULL OR `SUnitInfoID` = ?) AND (? IS NULL OR `ApplyUnitUserView` = ?) AND (? IS NULL OR `SRecomUnitInfoID` = ?) AND (? IS NULL OR `RecomUnitUserView` = ?) AND (? IS NULL OR `SAccpetID` = ?) AND (? IS NULL OR `AccpetUserView` = ?) AND (? IS NULL OR `SBureauID` = ?) AND (? IS NULL OR `BureauUserView` = ?) AND (? IS NULL OR `SystemID` = ?) AND (? IS NULL OR `StartTime` = ?) AND (? IS NULL OR `EndTime` = ?) AND (? IS NULL OR `CreateTime` = ?) AND (? IS NULL OR `Status` = ?) AND (IFNULL(?, 0) <> 1 OR NOW() BETWEEN `StartTime` AND `EndTime`)'
             USING `MsgID`, `MsgID`, `Title`, `Title`, `Content`, `Content`, `SUserID`, `SUserID`, `SType`, `SType`, `ApplyUserView`, `ApplyUserView`, `SUnitInfoID`, `SUnitInfoID`, `ApplyUnitUserView`, `ApplyUnitUserView`, `SRecomUnitInfoID`, `SRecomUnitInfoID`, `RecomUnitUserView`, `RecomUnitUserView`, `SAccpetID`, `SAccpetID`, `AccpetUserView`, `AccpetUserView`, `SBureauID`, `SBureauID`, `BureauUserView`, `BureauUserView`, `SystemID`, `SystemID`, `StartTime`, `StartTime`, `EndTime`, `EndTime`, `CreateTime`, `CreateTime`, `Status`, `Status`, `isValidite`;
     ELSE
-        EXECUTE IMMEDIATE CONCAT('SELECT * FROM `message` WHERE (? IS NULL OR `MsgID` = ?) AND (? IS NULL OR `Title` = ?) AND (? IS NULL OR `Content` = ?) AND (? IS NULL OR `SUserID` = ?) AND (? IS NULL OR `SType` = ?) AND (? IS NULL OR `ApplyUserView` = ?) AND (? IS NULL OR `SUnitInfoID` = ?) AND (? IS NULL OR `ApplyUnitUserView` = ?) AND (? IS NULL OR `SRecomUnitInfoID` = ?) AND (? IS NULL OR `RecomUnitUserView` = ?) AND (? IS NULL OR `SAccpetID` = ?) AND (? IS NULL OR `AccpetUserView` = ?) AND (? IS NULL OR `SBureauID` = ?) AND (? IS NULL OR `BureauUserView` = ?) AND (? IS NULL OR `SystemID` = ?) AND (? IS NULL OR `StartTime` = ?) AND (? IS NULL OR `EndTime` = ?) AND (? IS NULL OR `CreateTime` = ?) AND (? IS NULL OR `Status` = ?) AND (IFNULL(?, 0) <> 1 OR NOW() BETWEEN `StartTime` AND `EndTime`) ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))
+        EXECUTE IMMEDIATE CONCAT('SELECT * FROM `message` WHERE (? IS NULL OR `MsgID` = ?) AND (? IS NULL OR `Title` = ?) AND (? IS NULL OR `Content` = ?) AND (? IS NULL OR `SUserID` = ?) AND (? IS NULL OR `SType` = ?) AND (? IS NULL OR `ApplyUserView` = ?) AND (? IS NULL OR `SUnitInfoID` = ?) AND (? IS NULL OR `ApplyUnitUserView` = ?) AND (? IS NULL OR `SRecomUnitInfoID` = ?) AND (? IS NULL OR `RecomUnitUserView` = ?) AND (? IS NULL OR `SAccpetID` = ?) AND (? IS NULL OR `AccpetUserView` = ?) AND (? IS NULL OR `SBureauID` = ?) AND (? IS NULL OR `BureauUserView` = ?) AND (? IS NULL OR `SystemID` = ?) AND (? IS NULL OR `StartTime` = ?) AND (? IS NULL OR `EndTime` = ?) AND (? IS NULL OR `CreateTime` = ?) AND (? IS NULL OR `Status` = ?) AND (IFNULL(?, 0) <> 1 OR NOW() BETWEEN `StartTime` AND `EndTime`)', order_page)
             USING `MsgID`, `MsgID`, `Title`, `Title`, `Content`, `Content`, `SUserID`, `SUserID`, `SType`, `SType`, `ApplyUserView`, `ApplyUserView`, `SUnitInfoID`, `SUnitInfoID`, `ApplyUnitUserView`, `ApplyUnitUserView`, `SRecomUnitInfoID`, `SRecomUnitInfoID`, `RecomUnitUserView`, `RecomUnitUserView`, `SAccpetID`, `SAccpetID`, `AccpetUserView`, `AccpetUserView`, `SBureauID`, `SBureauID`, `BureauUserView`, `BureauUserView`, `SystemID`, `SystemID`, `StartTime`, `StartTime`, `EndTime`, `EndTime`, `CreateTime`, `CreateTime`, `Status`, `Status`, `isValidite`;
     END IF;
 END//
@@ -24,6 +20,31 @@ END//
 DELIMITER ;
 
 DELIMITER //
+
+-- projectapply_fuzzy_filter: the WHERE condition of a fuzzy search on projectapply's columns, one pair of
+-- placeholders a column (the value twice): a text column contains it, another equals it.
+DROP FUNCTION IF EXISTS `projectapply_fuzzy_filter`//
+CREATE FUNCTION `projectapply_fuzzy_filter`() RETURNS TEXT DETERMINISTIC
+RETURN CONCAT(
+    '(? IS NULL OR `ProjectID` = ?) AND (? IS NULL OR `UserID` = ?) AND ',
+    '(? IS NULL OR LOCATE(?, `ProjectName`) > 0) AND (? IS NULL OR LOCATE(?, `PlanType`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `ProjectResponser`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `ProjectTelephone`) > 0) AND (? IS NULL OR `UnitID` = ?) AND ',
+    '(? IS NULL OR LOCATE(?, `UnitName`) > 0) AND (? IS NULL OR `RecommID` = ?) AND ',
+    '(? IS NULL OR LOCATE(?, `OriginUnit`) > 0) AND (? IS NULL OR LOCATE(?, `ChsCode`) > 0) AND ',
+    '(? IS NULL OR `SubmitTime` = ?) AND (? IS NULL OR LOCATE(?, `CopyNum`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `BarCodePath`) > 0) AND (? IS NULL OR LOCATE(?, `DealNum`) > 0) AND ',
+    '(? IS NULL OR `DataTime` = ?) AND (? IS NULL OR LOCATE(?, `Year`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `ProTeck`) > 0) AND (? IS NULL OR LOCATE(?, `ProItem`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `IsProInter`) > 0) AND (? IS NULL OR LOCATE(?, `IsProvince`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `IsProperty`) > 0) AND (? IS NULL OR LOCATE(?, `State`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `TeckCode`) > 0) AND (? IS NULL OR LOCATE(?, `ViewFlag`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `Batch`) > 0) AND (? IS NULL OR LOCATE(?, `UnitState`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `TitleNum`) > 0) AND (? IS NULL OR LOCATE(?, `OrganizationalForms`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `IsProject`) > 0) AND (? IS NULL OR LOCATE(?, `Progress`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `RecomnState`) > 0) AND (? IS NULL OR LOCATE(?, `ChsState`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `PiCi`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve1`) > 0) AND ',
+    '(? IS NULL OR LOCATE(?, `Reserve2`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve3`) > 0)')//
 
 -- projects (fuzzy), each with its pre-choice: the columns of its prechoose row by ProjectID but ProjectID and ProjectName; isprechoose '1': those that have one, '0': those that have none; ispass: its IsPass equals it; verify '1': it has a Verifier, '0': it has none
 DROP PROCEDURE IF EXISTS `projectapply_search_for_pre_choose`//
@@ -40,12 +61,10 @@ CREATE PROCEDURE `projectapply_search_for_pre_choose`(
     IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT,
     IN `userrole` VARCHAR(4000))
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`ProjectID`', `orderby`);
+    DECLARE fuzzy_filter TEXT DEFAULT projectapply_fuzzy_filter();
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'ProjectID', `desc`, `pageindex`, `pagesize`);
     DECLARE has_prechoose INT DEFAULT CASE `isprechoose` WHEN '1' THEN 1 WHEN '0' THEN 0 END;
     DECLARE verified INT DEFAULT CASE `verify` WHEN '1' THEN 1 WHEN '0' THEN 0 END;
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
     EXECUTE IMMEDIATE CONCAT(IF(`docount` = 1, 'SELECT COUNT(*)', 'SELECT *'), ' FROM (SELECT `projectapply`.*, ',
         '`prechoose`.`PreChooseID`, `prechoose`.`ApplyUnit`, `prechoose`.`ApplyNum`, `prechoose`.`IsPass`, ',
         '`prechoose`.`Significance`, `prechoose`.`Policy`, `prechoose`.`ProjectStatus`, `prechoose`.`Create`, ',
@@ -60,29 +79,10 @@ BEGIN
         '`prechoose`.`FieldSingerTime`, `prechoose`.`Writer`, `prechoose`.`WriterDateTime`, ',
         '`prechoose`.`Verifier`, `prechoose`.`VerfifierDateTime`, `prechoose`.`VerfierOpinion` ',
         'FROM `projectapply` LEFT JOIN `prechoose` ON `prechoose`.`ProjectID` = `projectapply`.`ProjectID`) AS `found` WHERE ',
-        '(? IS NULL OR `ProjectID` = ?) AND (? IS NULL OR `UserID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectName`) > 0) AND (? IS NULL OR LOCATE(?, `PlanType`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectResponser`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectTelephone`) > 0) AND (? IS NULL OR `UnitID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `UnitName`) > 0) AND (? IS NULL OR `RecommID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `OriginUnit`) > 0) AND (? IS NULL OR LOCATE(?, `ChsCode`) > 0) AND ',
-        '(? IS NULL OR `SubmitTime` = ?) AND (? IS NULL OR LOCATE(?, `CopyNum`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `BarCodePath`) > 0) AND (? IS NULL OR LOCATE(?, `DealNum`) > 0) AND ',
-        '(? IS NULL OR `DataTime` = ?) AND (? IS NULL OR LOCATE(?, `Year`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProTeck`) > 0) AND (? IS NULL OR LOCATE(?, `ProItem`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProInter`) > 0) AND (? IS NULL OR LOCATE(?, `IsProvince`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProperty`) > 0) AND (? IS NULL OR LOCATE(?, `State`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `TeckCode`) > 0) AND (? IS NULL OR LOCATE(?, `ViewFlag`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `Batch`) > 0) AND (? IS NULL OR LOCATE(?, `UnitState`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `TitleNum`) > 0) AND (? IS NULL OR LOCATE(?, `OrganizationalForms`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProject`) > 0) AND (? IS NULL OR LOCATE(?, `Progress`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `RecomnState`) > 0) AND (? IS NULL OR LOCATE(?, `ChsState`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `PiCi`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve1`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `Reserve2`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve3`) > 0)',
+        fuzzy_filter,
         ' AND (? IS NULL OR (`PreChooseID` IS NOT NULL) = ?) AND (? IS NULL OR `IsPass` = ?)',
         ' AND (? IS NULL OR (COALESCE(`Verifier`, '''') <> '''') = ?)',
-        IF(`docount` = 1, '', CONCAT(' ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))))
+        IF(`docount` = 1, '', order_page))
         USING
         `projectid`, `projectid`, `userid`, `userid`, `projectname`, `projectname`, `plantype`, `plantype`,
         `projectresponser`, `projectresponser`, `projecttelephone`, `projecttelephone`, `unitid`, `unitid`,
@@ -112,10 +112,8 @@ CREATE PROCEDURE `projectapply_search_for_pre_choose_for_print`(
     IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT,
     IN `userrole` VARCHAR(4000))
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`ProjectID`', `orderby`);
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
+    DECLARE fuzzy_filter TEXT DEFAULT projectapply_fuzzy_filter();
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'ProjectID', `desc`, `pageindex`, `pagesize`);
     EXECUTE IMMEDIATE CONCAT(IF(`docount` = 1, 'SELECT COUNT(*)', 'SELECT *'), ' FROM (SELECT `projectapply`.*, ',
         '`prechoose`.`PreChooseID`, `prechoose`.`ApplyUnit`, `prechoose`.`ApplyNum`, `prechoose`.`IsPass`, ',
         '`prechoose`.`Significance`, `prechoose`.`Policy`, `prechoose`.`ProjectStatus`, `prechoose`.`Create`, ',
@@ -130,28 +128,9 @@ BEGIN
         '`prechoose`.`FieldSingerTime`, `prechoose`.`Writer`, `prechoose`.`WriterDateTime`, ',
         '`prechoose`.`Verifier`, `prechoose`.`VerfifierDateTime`, `prechoose`.`VerfierOpinion` ',
         'FROM `projectapply` JOIN `prechoose` ON `prechoose`.`ProjectID` = `projectapply`.`ProjectID`) AS `found` WHERE ',
-        '(? IS NULL OR `ProjectID` = ?) AND (? IS NULL OR `UserID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectName`) > 0) AND (? IS NULL OR LOCATE(?, `PlanType`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectResponser`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectTelephone`) > 0) AND (? IS NULL OR `UnitID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `UnitName`) > 0) AND (? IS NULL OR `RecommID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `OriginUnit`) > 0) AND (? IS NULL OR LOCATE(?, `ChsCode`) > 0) AND ',
-        '(? IS NULL OR `SubmitTime` = ?) AND (? IS NULL OR LOCATE(?, `CopyNum`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `BarCodePath`) > 0) AND (? IS NULL OR LOCATE(?, `DealNum`) > 0) AND ',
-        '(? IS NULL OR `DataTime` = ?) AND (? IS NULL OR LOCATE(?, `Year`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProTeck`) > 0) AND (? IS NULL OR LOCATE(?, `ProItem`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProInter`) > 0) AND (? IS NULL OR LOCATE(?, `IsProvince`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProperty`) > 0) AND (? IS NULL OR LOCATE(?, `State`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `TeckCode`) > 0) AND (? IS NULL OR LOCATE(?, `ViewFlag`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `Batch`) > 0) AND (? IS NULL OR LOCATE(?, `UnitState`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `TitleNum`) > 0) AND (? IS NULL OR LOCATE(?, `OrganizationalForms`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProject`) > 0) AND (? IS NULL OR LOCATE(?, `Progress`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `RecomnState`) > 0) AND (? IS NULL OR LOCATE(?, `ChsState`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `PiCi`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve1`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `Reserve2`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve3`) > 0)',
+        fuzzy_filter,
         ' AND (? IS NULL OR `IsPass` = ?)',
-        IF(`docount` = 1, '', CONCAT(' ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))))
+        IF(`docount` = 1, '', order_page))
         USING
         `projectid`, `projectid`, `userid`, `userid`, `projectname`, `projectname`, `plantype`, `plantype`,
         `projectresponser`, `projectresponser`, `projecttelephone`, `projecttelephone`, `unitid`, `unitid`,
@@ -181,34 +160,13 @@ CREATE PROCEDURE `projectapply_search_for_view`(
     IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT,
     IN `userrole` VARCHAR(4000))
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`ProjectID`', `orderby`);
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
+    DECLARE fuzzy_filter TEXT DEFAULT projectapply_fuzzy_filter();
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'ProjectID', `desc`, `pageindex`, `pagesize`);
     EXECUTE IMMEDIATE CONCAT(IF(`docount` = 1, 'SELECT COUNT(*)', 'SELECT *'), ' FROM `projectapply` WHERE ',
-        '(? IS NULL OR `ProjectID` = ?) AND (? IS NULL OR `UserID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectName`) > 0) AND (? IS NULL OR LOCATE(?, `PlanType`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectResponser`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectTelephone`) > 0) AND (? IS NULL OR `UnitID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `UnitName`) > 0) AND (? IS NULL OR `RecommID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `OriginUnit`) > 0) AND (? IS NULL OR LOCATE(?, `ChsCode`) > 0) AND ',
-        '(? IS NULL OR `SubmitTime` = ?) AND (? IS NULL OR LOCATE(?, `CopyNum`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `BarCodePath`) > 0) AND (? IS NULL OR LOCATE(?, `DealNum`) > 0) AND ',
-        '(? IS NULL OR `DataTime` = ?) AND (? IS NULL OR LOCATE(?, `Year`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProTeck`) > 0) AND (? IS NULL OR LOCATE(?, `ProItem`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProInter`) > 0) AND (? IS NULL OR LOCATE(?, `IsProvince`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProperty`) > 0) AND (? IS NULL OR LOCATE(?, `State`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `TeckCode`) > 0) AND (? IS NULL OR LOCATE(?, `ViewFlag`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `Batch`) > 0) AND (? IS NULL OR LOCATE(?, `UnitState`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `TitleNum`) > 0) AND (? IS NULL OR LOCATE(?, `OrganizationalForms`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProject`) > 0) AND (? IS NULL OR LOCATE(?, `Progress`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `RecomnState`) > 0) AND (? IS NULL OR LOCATE(?, `ChsState`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `PiCi`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve1`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `Reserve2`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve3`) > 0)',
+        fuzzy_filter,
         ' AND (? IS NULL OR EXISTS (SELECT 1 FROM `prechoose` WHERE `prechoose`.`ProjectID` = `projectapply`.`ProjectID` AND `prechoose`.`IsPass` = ?))',
         IF(COALESCE(`sqlText`, '') = '', '', CONCAT(' AND (', `sqlText`, ')')),
-        IF(`docount` = 1, '', CONCAT(' ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))))
+        IF(`docount` = 1, '', order_page))
         USING
         `projectid`, `projectid`, `userid`, `userid`, `projectname`, `projectname`, `plantype`, `plantype`,
         `projectresponser`, `projectresponser`, `projecttelephone`, `projecttelephone`, `unitid`, `unitid`,
@@ -238,14 +196,11 @@ CREATE PROCEDURE `projectapply_advance_search`(
     IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT,
     IN `userrole` VARCHAR(4000))
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`ProjectID`', `orderby`);
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'ProjectID', `desc`, `pageindex`, `pagesize`);
     DECLARE user_type VARCHAR(20) DEFAULT IF(`usertype` > 0, CAST(`usertype` AS CHAR), NULL);
     DECLARE from_time DATETIME DEFAULT STR_TO_DATE(CONCAT(NULLIF(TRIM(`Y`), ''), '-', NULLIF(TRIM(`M`), ''), '-1'), '%Y-%m-%d');
     DECLARE to_time DATETIME DEFAULT STR_TO_DATE(CONCAT(NULLIF(TRIM(`YY`), ''), '-', NULLIF(TRIM(`MM`), ''), '-1'), '%Y-%m-%d')
         + INTERVAL 1 MONTH;
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
     EXECUTE IMMEDIATE CONCAT(IF(`docount` = 1, 'SELECT COUNT(*)', 'SELECT *'), ' FROM `projectapply` WHERE ',
         '(? IS NULL OR `ProjectID` = ?) AND (? IS NULL OR `UserID` = ?) AND ',
         '(? IS NULL OR `ProjectName` = ?) AND (? IS NULL OR `PlanType` = ?) AND ',
@@ -265,8 +220,7 @@ BEGIN
         '(? IS NULL OR `Reserve2` = ?) AND (? IS NULL OR `Reserve3` = ?)',
         ' AND (? IS NULL OR EXISTS (SELECT 1 FROM `users` WHERE `users`.`UserID` = `projectapply`.`UserID` AND `users`.`Type` = ?))',
         ' AND (? IS NULL OR `SubmitTime` >= ?) AND (? IS NULL OR `SubmitTime` < ?)',
-        IF(`docount` = 1, '', CONCAT(' ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))))
+        IF(`docount` = 1, '', order_page))
         USING
         `projectid`, `projectid`, `userid`, `userid`, `projectname`, `projectname`, `plantype`, `plantype`,
         `projectresponser`, `projectresponser`, `projecttelephone`, `projecttelephone`, `unitid`, `unitid`,
@@ -296,39 +250,18 @@ CREATE PROCEDURE `projectapply_advance_fuzzysearch`(
     IN `sqlstr` TEXT, IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT,
     IN `userrole` VARCHAR(4000))
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`ProjectID`', `orderby`);
+    DECLARE fuzzy_filter TEXT DEFAULT projectapply_fuzzy_filter();
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'ProjectID', `desc`, `pageindex`, `pagesize`);
     DECLARE user_type VARCHAR(20) DEFAULT IF(`usertype` > 0, CAST(`usertype` AS CHAR), NULL);
     DECLARE from_time DATETIME DEFAULT STR_TO_DATE(CONCAT(NULLIF(TRIM(`Y`), ''), '-', NULLIF(TRIM(`M`), ''), '-1'), '%Y-%m-%d');
     DECLARE to_time DATETIME DEFAULT STR_TO_DATE(CONCAT(NULLIF(TRIM(`YY`), ''), '-', NULLIF(TRIM(`MM`), ''), '-1'), '%Y-%m-%d')
         + INTERVAL 1 MONTH;
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
     EXECUTE IMMEDIATE CONCAT(IF(`docount` = 1, 'SELECT COUNT(*)', 'SELECT *'), ' FROM `projectapply` WHERE ',
-        '(? IS NULL OR `ProjectID` = ?) AND (? IS NULL OR `UserID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectName`) > 0) AND (? IS NULL OR LOCATE(?, `PlanType`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectResponser`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProjectTelephone`) > 0) AND (? IS NULL OR `UnitID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `UnitName`) > 0) AND (? IS NULL OR `RecommID` = ?) AND ',
-        '(? IS NULL OR LOCATE(?, `OriginUnit`) > 0) AND (? IS NULL OR LOCATE(?, `ChsCode`) > 0) AND ',
-        '(? IS NULL OR `SubmitTime` = ?) AND (? IS NULL OR LOCATE(?, `CopyNum`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `BarCodePath`) > 0) AND (? IS NULL OR LOCATE(?, `DealNum`) > 0) AND ',
-        '(? IS NULL OR `DataTime` = ?) AND (? IS NULL OR LOCATE(?, `Year`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `ProTeck`) > 0) AND (? IS NULL OR LOCATE(?, `ProItem`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProInter`) > 0) AND (? IS NULL OR LOCATE(?, `IsProvince`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProperty`) > 0) AND (? IS NULL OR LOCATE(?, `State`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `TeckCode`) > 0) AND (? IS NULL OR LOCATE(?, `ViewFlag`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `Batch`) > 0) AND (? IS NULL OR LOCATE(?, `UnitState`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `TitleNum`) > 0) AND (? IS NULL OR LOCATE(?, `OrganizationalForms`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `IsProject`) > 0) AND (? IS NULL OR LOCATE(?, `Progress`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `RecomnState`) > 0) AND (? IS NULL OR LOCATE(?, `ChsState`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `PiCi`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve1`) > 0) AND ',
-        '(? IS NULL OR LOCATE(?, `Reserve2`) > 0) AND (? IS NULL OR LOCATE(?, `Reserve3`) > 0)',
+        fuzzy_filter,
         ' AND (? IS NULL OR EXISTS (SELECT 1 FROM `users` WHERE `users`.`UserID` = `projectapply`.`UserID` AND `users`.`Type` = ?))',
         ' AND (? IS NULL OR `SubmitTime` >= ?) AND (? IS NULL OR `SubmitTime` < ?)',
         IF(COALESCE(`sqlstr`, '') = '', '', CONCAT(' AND (', `sqlstr`, ')')),
-        IF(`docount` = 1, '', CONCAT(' ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))))
+        IF(`docount` = 1, '', order_page))
         USING
         `projectid`, `projectid`, `userid`, `userid`, `projectname`, `projectname`, `plantype`, `plantype`,
         `projectresponser`, `projectresponser`, `projecttelephone`, `projecttelephone`, `unitid`, `unitid`,
@@ -354,10 +287,7 @@ CREATE PROCEDURE `projectapplybasic_search_for_print`(
     IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT,
     IN `userrole` VARCHAR(4000))
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`ProjectID`', `orderby`);
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'ProjectID', `desc`, `pageindex`, `pagesize`);
     EXECUTE IMMEDIATE CONCAT(IF(`docount` = 1, 'SELECT COUNT(*)', 'SELECT *'), ' FROM `projectapplybasic` WHERE ',
         '(? IS NULL OR `ProjectID` = ?) AND (? IS NULL OR `UserID` = ?) AND ',
         '(? IS NULL OR LOCATE(?, `ProjectName`) > 0) AND (? IS NULL OR LOCATE(?, `Type`) > 0) AND ',
@@ -371,8 +301,7 @@ BEGIN
         '(? IS NULL OR LOCATE(?, `Recycler`) > 0) AND (? IS NULL OR LOCATE(?, `Chus`) > 0) AND ',
         '(? IS NULL OR `UnitID` = ?) AND (? IS NULL OR LOCATE(?, `UnitName`) > 0) AND ',
         '(? IS NULL OR `RecommID` = ?) AND (? IS NULL OR LOCATE(?, `IDNumber`) > 0)',
-        IF(`docount` = 1, '', CONCAT(' ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))))
+        IF(`docount` = 1, '', order_page))
         USING
         `projectid`, `projectid`, `userid`, `userid`, `projectname`, `projectname`, `type`, `type`,
         `year`, `year`, `responser`, `responser`, `mobile`, `mobile`, `telephone`, `telephone`, `fax`, `fax`,
@@ -454,7 +383,7 @@ DROP PROCEDURE IF EXISTS `getprjectbyRecommunitReport`//
 CREATE PROCEDURE `getprjectbyRecommunitReport`(IN `UnitName` VARCHAR(200), IN `UnitInfoID` INT, IN `Progress` INT, IN `paper` INT, IN `formview` INT,
     IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT)
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`UnitInfoID`', `orderby`);
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'UnitInfoID', `desc`, `pageindex`, `pagesize`);
     DECLARE v_unit INT DEFAULT IF(`UnitInfoID` > 0, `UnitInfoID`, NULL);
     DECLARE v_name VARCHAR(200) DEFAULT NULLIF(`UnitName`, '');
     DECLARE v_progress VARCHAR(20) DEFAULT IF(`Progress` > 0, `Progress`, NULL);
@@ -469,15 +398,11 @@ BEGIN
         ' FROM `unitinfo` AS `u` JOIN (', matched, ') AS `p` ON `p`.`RecommID` = `u`.`UnitInfoID`',
         ' WHERE (? IS NULL OR `u`.`UnitInfoID` = ?) AND (? IS NULL OR LOCATE(?, `u`.`UnitName`) > 0)',
         ' GROUP BY `u`.`UnitInfoID`, `u`.`UnitName`');
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
     IF `docount` = 1 THEN
         EXECUTE IMMEDIATE CONCAT('SELECT COUNT(*) FROM (', report, ') AS `r`')
             USING v_progress, v_progress, v_paper, v_formview, v_unit, v_unit, v_name, v_name;
     ELSE
-        EXECUTE IMMEDIATE CONCAT('SELECT * FROM (', report, ') AS `r` ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))
+        EXECUTE IMMEDIATE CONCAT('SELECT * FROM (', report, ') AS `r`', order_page)
             USING v_progress, v_progress, v_paper, v_formview, v_unit, v_unit, v_name, v_name;
     END IF;
 END//
@@ -487,7 +412,7 @@ DROP PROCEDURE IF EXISTS `getprjectbyRecommunitList`//
 CREATE PROCEDURE `getprjectbyRecommunitList`(IN `RecommID` INT, IN `plantype` VARCHAR(100), IN `Progress` INT, IN `paper` INT, IN `formview` INT,
     IN `sqlstrcondition` VARCHAR(2000), IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT)
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`ProjectID`', `orderby`);
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'ProjectID', `desc`, `pageindex`, `pagesize`);
     DECLARE v_recomm INT DEFAULT IF(`RecommID` > 0, `RecommID`, NULL);
     DECLARE v_plantype VARCHAR(100) DEFAULT NULLIF(`plantype`, '');
     DECLARE v_progress VARCHAR(20) DEFAULT IF(`Progress` > 0, `Progress`, NULL);
@@ -500,15 +425,11 @@ BEGIN
         ' AND (? = 0 OR COALESCE(`p`.`CopyNum`, '''') NOT IN ('''', ''0''))',
         ' AND (? = 0 OR EXISTS (SELECT 1 FROM `formreview` AS `f` WHERE `f`.`ProjectID` = `p`.`ProjectID`))) AS `r`',
         IF(COALESCE(`sqlstrcondition`, '') = '', '', CONCAT(' WHERE (', `sqlstrcondition`, ')')));
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
     IF `docount` = 1 THEN
         EXECUTE IMMEDIATE CONCAT('SELECT COUNT(*) FROM (', list, ') AS `c`')
             USING v_recomm, v_recomm, v_plantype, v_plantype, v_progress, v_progress, v_paper, v_formview;
     ELSE
-        EXECUTE IMMEDIATE CONCAT(list, ' ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))
+        EXECUTE IMMEDIATE CONCAT(list, order_page)
             USING v_recomm, v_recomm, v_plantype, v_plantype, v_progress, v_progress, v_paper, v_formview;
     END IF;
 END//
@@ -518,7 +439,7 @@ DROP PROCEDURE IF EXISTS `getRecommJoinReport`//
 CREATE PROCEDURE `getRecommJoinReport`(IN `UnitName` VARCHAR(200), IN `UnitInfoID` INT, IN `Progress` INT, IN `paper` INT, IN `formview` INT,
     IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT)
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`UnitInfoID`', `orderby`);
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'UnitInfoID', `desc`, `pageindex`, `pagesize`);
     DECLARE v_unit INT DEFAULT IF(`UnitInfoID` > 0, `UnitInfoID`, NULL);
     DECLARE v_name VARCHAR(200) DEFAULT NULLIF(`UnitName`, '');
     DECLARE v_progress VARCHAR(20) DEFAULT IF(`Progress` > 0, `Progress`, NULL);
@@ -534,15 +455,11 @@ BEGIN
         ' FROM `unitinfo` AS `u` JOIN (', matched, ') AS `p` ON `p`.`RecommID` = `u`.`UnitInfoID`',
         ' WHERE (? IS NULL OR `u`.`UnitInfoID` = ?) AND (? IS NULL OR LOCATE(?, `u`.`UnitName`) > 0)',
         ' GROUP BY `u`.`UnitInfoID`, `u`.`UnitName`');
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
     IF `docount` = 1 THEN
         EXECUTE IMMEDIATE CONCAT('SELECT COUNT(*) FROM (', report, ') AS `r`')
             USING v_progress, v_progress, v_paper, v_formview, v_unit, v_unit, v_name, v_name;
     ELSE
-        EXECUTE IMMEDIATE CONCAT('SELECT * FROM (', report, ') AS `r` ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))
+        EXECUTE IMMEDIATE CONCAT('SELECT * FROM (', report, ') AS `r`', order_page)
             USING v_progress, v_progress, v_paper, v_formview, v_unit, v_unit, v_name, v_name;
     END IF;
 END//
@@ -552,7 +469,7 @@ DROP PROCEDURE IF EXISTS `getRecommJoinPjeList`//
 CREATE PROCEDURE `getRecommJoinPjeList`(IN `type` INT, IN `UnitName` VARCHAR(200), IN `Progress` INT, IN `paper` INT, IN `formview` INT,
     IN `sqlstrcondition` VARCHAR(2000), IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT)
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`ProjectID`', `orderby`);
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'ProjectID', `desc`, `pageindex`, `pagesize`);
     DECLARE v_type INT DEFAULT COALESCE(`type` > 0, 0);
     DECLARE v_name VARCHAR(200) DEFAULT NULLIF(`UnitName`, '');
     DECLARE v_progress VARCHAR(20) DEFAULT IF(`Progress` > 0, `Progress`, NULL);
@@ -567,15 +484,11 @@ BEGIN
         ' AND (? = 0 OR EXISTS (SELECT 1 FROM `formreview` AS `f` WHERE `f`.`ProjectID` = `p`.`ProjectID`))) AS `r`',
         ' WHERE (? = 0 OR `Shortlisted` = 1)',
         IF(COALESCE(`sqlstrcondition`, '') = '', '', CONCAT(' AND (', `sqlstrcondition`, ')')));
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
     IF `docount` = 1 THEN
         EXECUTE IMMEDIATE CONCAT('SELECT COUNT(*) FROM (', list, ') AS `c`')
             USING v_name, v_name, v_progress, v_progress, v_paper, v_formview, v_type;
     ELSE
-        EXECUTE IMMEDIATE CONCAT(list, ' ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))
+        EXECUTE IMMEDIATE CONCAT(list, order_page)
             USING v_name, v_name, v_progress, v_progress, v_paper, v_formview, v_type;
     END IF;
 END//
@@ -619,16 +532,12 @@ DROP PROCEDURE IF EXISTS `users_search_by_project_unit_info_id`//
 CREATE PROCEDURE `users_search_by_project_unit_info_id`(IN `UserID` int(11), IN `UserName` text, IN `Password` text, IN `Type` text, IN `RoleID` int(11), IN `IsActive` text, IN `IsApprove` text, IN `LastLoginTime` datetime, IN `LoginIP` text, IN `CreateTime` datetime, IN `LoginAttempt` int(11), IN `LoginAttempTime` datetime, IN `Email` text, IN `RealName` text, IN `Skin` int(11), IN `ServerAddress` text,
     IN `unitinfoid` INT, IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT, IN `userrole` VARCHAR(4000))
 BEGIN
-    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '') = '', '`UserID`', `orderby`);
-    IF `desc` = 1 THEN
-        SET order_list = CONCAT(REPLACE(order_list, ',', ' DESC,'), ' DESC');
-    END IF;
+    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, 'UserID', `desc`, `pageindex`, `pagesize`);
     IF `docount` = 1 THEN
         EXECUTE IMMEDIATE 'SELECT COUNT(*) FROM `users` WHERE (? IS NULL OR `UserID` = ?) AND (? IS NULL OR `UserName` = ?) AND (? IS NULL OR `Password` = ?) AND (? IS NULL OR `Type` = ?) AND (? IS NULL OR `RoleID` = ?) AND (? IS NULL OR `IsActive` = ?) AND (? IS NULL OR `IsApprove` = ?) AND (? IS NULL OR `LastLoginTime` = ?) AND (? IS NULL OR `LoginIP` = ?) AND (? IS NULL OR `CreateTime` = ?) AND (? IS NULL OR `LoginAttempt` = ?) AND (? IS NULL OR `LoginAttempTime` = ?) AND (? IS NULL OR `Email` = ?) AND (? IS NULL OR `RealName` = ?) AND (? IS NULL OR `Skin` = ?) AND (? IS NULL OR `ServerAddress` = ?) AND EXISTS (SELECT 1 FROM `projectuser` AS `p` WHERE `p`.`UserID` = `users`.`UserID` AND `p`.`UnitInfoID` = ?)'
             USING `UserID`, `UserID`, `UserName`, `UserName`, `Password`, `Password`, `Type`, `Type`, `RoleID`, `RoleID`, `IsActive`, `IsActive`, `IsApprove`, `IsApprove`, `LastLoginTime`, `LastLoginTime`, `LoginIP`, `LoginIP`, `CreateTime`, `CreateTime`, `LoginAttempt`, `LoginAttempt`, `LoginAttempTime`, `LoginAttempTime`, `Email`, `Email`, `RealName`, `RealName`, `Skin`, `Skin`, `ServerAddress`, `ServerAddress`, `unitinfoid`;
     ELSE
-        EXECUTE IMMEDIATE CONCAT('SELECT * FROM `users` WHERE (? IS NULL OR `UserID` = ?) AND (? IS NULL OR `UserName` = ?) AND (? IS NULL OR `Password` = ?) AND (? IS NULL OR `Type` = ?) AND (? IS NULL OR `RoleID` = ?) AND (? IS NULL OR `IsActive` = ?) AND (? IS NULL OR `IsApprove` = ?) AND (? IS NULL OR `LastLoginTime` = ?) AND (? IS NULL OR `LoginIP` = ?) AND (? IS NULL OR `CreateTime` = ?) AND (? IS NULL OR `LoginAttempt` = ?) AND (? IS NULL OR `LoginAttempTime` = ?) AND (? IS NULL OR `Email` = ?) AND (? IS NULL OR `RealName` = ?) AND (? IS NULL OR `Skin` = ?) AND (? IS NULL OR `ServerAddress` = ?) AND EXISTS (SELECT 1 FROM `projectuser` AS `p` WHERE `p`.`UserID` = `users`.`UserID` AND `p`.`UnitInfoID` = ?) ORDER BY ', order_list,
-            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT(' LIMIT ', `pagesize`, ' OFFSET ', (`pageindex` - 1) * `pagesize`), ''))
+        EXECUTE IMMEDIATE CONCAT('SELECT * FROM `users` WHERE (? IS NULL OR `UserID` = ?) AND (? IS NULL OR `UserName` = ?) AND (? IS NULL OR `Password` = ?) AND (? IS NULL OR `Type` = ?) AND (? IS NULL OR `RoleID` = ?) AND (? IS NULL OR `IsActive` = ?) AND (? IS NULL OR `IsApprove` = ?) AND (? IS NULL OR `LastLoginTime` = ?) AND (? IS NULL OR `LoginIP` = ?) AND (? IS NULL OR `CreateTime` = ?) AND (? IS NULL OR `LoginAttempt` = ?) AND (? IS NULL OR `LoginAttempTime` = ?) AND (? IS NULL OR `Email` = ?) AND (? IS NULL OR `RealName` = ?) AND (? IS NULL OR `Skin` = ?) AND (? IS NULL OR `ServerAddress` = ?) AND EXISTS (SELECT 1 FROM `projectuser` AS `p` WHERE `p`.`UserID` = `users`.`UserID` AND `p`.`UnitInfoID` = ?)', order_page)
             USING `UserID`, `UserID`, `UserName`, `UserName`, `Password`, `Password`, `Type`, `Type`, `RoleID`, `RoleID`, `IsActive`, `IsActive`, `IsApprove`, `IsApprove`, `LastLoginTime`, `LastLoginTime`, `LoginIP`, `LoginIP`, `CreateTime`, `CreateTime`, `LoginAttempt`, `LoginAttempt`, `LoginAttempTime`, `LoginAttempTime`, `Email`, `Email`, `RealName`, `RealName`, `Skin`, `Skin`, `ServerAddress`, `ServerAddress`, `unitinfoid`;
     END IF;
 END//

@@ -13,6 +13,19 @@ SET SESSION group_concat_max_len = 1048576;
 
 SELECT 'DELIMITER //';
 
+-- order_and_page: the ORDER BY (and LIMIT) clause of a search, for these procedures and those of custom.sql
+SELECT CONCAT(
+    'DROP FUNCTION IF EXISTS `order_and_page`//\n',
+    'CREATE FUNCTION `order_and_page`(`orderby` VARCHAR(4000), `keycolumn` VARCHAR(64), `descending` INT,\n',
+    '    `pageindex` INT, `pagesize` INT) RETURNS VARCHAR(4200) DETERMINISTIC\nBEGIN\n',
+    '    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '''') = '''', CONCAT(''`'', `keycolumn`, ''`''), `orderby`);\n',
+    '    IF `descending` = 1 THEN\n',
+    '        SET order_list = CONCAT(REPLACE(order_list, '','', '' DESC,''), '' DESC'');\n',
+    '    END IF;\n',
+    '    RETURN CONCAT('' ORDER BY '', order_list,\n',
+    '        IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT('' LIMIT '', `pagesize`, '' OFFSET '', (`pageindex` - 1) * `pagesize`), ''''));\n',
+    'END//');
+
 SELECT CONCAT(
     'DROP PROCEDURE IF EXISTS `', t, '_insert`//\n',
     'CREATE PROCEDURE `', t, '_insert`(', params, ')\nBEGIN\n',
@@ -40,15 +53,11 @@ FROM (
     SELECT t, k, ktype, params, cols, sets, exact, fuzzy, args,
         ', IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT, IN `userrole` VARCHAR(4000)' AS paging,
         REPLACE(CONCAT(
-            '    DECLARE order_list VARCHAR(4000) DEFAULT IF(COALESCE(`orderby`, '''') = '''', ''`', k, '`'', `orderby`);\n',
-            '    IF `desc` = 1 THEN\n',
-            '        SET order_list = CONCAT(REPLACE(order_list, '','', '' DESC,''), '' DESC'');\n',
-            '    END IF;\n',
+            '    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, ''', k, ''', `desc`, `pageindex`, `pagesize`);\n',
             '    IF `docount` = 1 THEN\n',
             '        EXECUTE IMMEDIATE ''SELECT COUNT(*) FROM `', t, '` WHERE {where}'' USING {args};\n',
             '    ELSE\n',
-            '        EXECUTE IMMEDIATE CONCAT(''SELECT * FROM `', t, '` WHERE {where} ORDER BY '', order_list,\n',
-            '            IF(`pageindex` > 0 AND `pagesize` > 0, CONCAT('' LIMIT '', `pagesize`, '' OFFSET '', (`pageindex` - 1) * `pagesize`), ''''))\n',
+            '        EXECUTE IMMEDIATE CONCAT(''SELECT * FROM `', t, '` WHERE {where}'', order_page)\n',
             '            USING {args};\n',
             '    END IF;\n'), '{args}', args) AS body
     FROM (
