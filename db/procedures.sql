@@ -1,7 +1,8 @@
 -- Prints the six common procedures of every table of the database: run it as
 --   mariadb -N -r DB < db/procedures.sql | mariadb DB
 -- Each procedure takes the table's columns as parameters, named as the columns (case ignored).
---   _insert    inserts the row (a NULL key takes the next number) and returns the new key
+--   _insert    inserts the row (a NULL key takes the next number) and returns the new key;
+--              a table whose key is text returns nothing, as its caller gives the key
 --   _update    updates the row of the key; a NULL parameter leaves its column as it is
 --   _delete    deletes the row of the key
 --   _getbyid   returns the row of the key
@@ -30,7 +31,7 @@ SELECT CONCAT(
     'DROP PROCEDURE IF EXISTS `', t, '_insert`//\n',
     'CREATE PROCEDURE `', t, '_insert`(', params, ')\nBEGIN\n',
     '    INSERT INTO `', t, '` (', cols, ') VALUES (', cols, ');\n',
-    '    SELECT COALESCE(`', k, '`, LAST_INSERT_ID());\nEND//\n',
+    IF(kdata IN ('char', 'varchar', 'text'), '', CONCAT('    SELECT COALESCE(`', k, '`, LAST_INSERT_ID());\n')), 'END//\n',
 
     'DROP PROCEDURE IF EXISTS `', t, '_update`//\n',
     'CREATE PROCEDURE `', t, '_update`(', params, ')\nBEGIN\n',
@@ -50,7 +51,7 @@ SELECT CONCAT(
     'DROP PROCEDURE IF EXISTS `', t, '_fuzzysearch`//\n',
     'CREATE PROCEDURE `', t, '_fuzzysearch`(', params, paging, ')\nBEGIN\n', REPLACE(body, '{where}', fuzzy), 'END//')
 FROM (
-    SELECT t, k, ktype, params, cols, sets, exact, fuzzy, args,
+    SELECT t, k, ktype, kdata, params, cols, sets, exact, fuzzy, args,
         ', IN `pageindex` INT, IN `pagesize` INT, IN `orderby` VARCHAR(4000), IN `desc` INT, IN `docount` INT, IN `userrole` VARCHAR(4000)' AS paging,
         REPLACE(CONCAT(
             '    DECLARE order_page VARCHAR(4200) DEFAULT order_and_page(`orderby`, ''', k, ''', `desc`, `pageindex`, `pagesize`);\n',
@@ -64,6 +65,7 @@ FROM (
         SELECT TABLE_NAME AS t,
             MAX(IF(ORDINAL_POSITION = 1, COLUMN_NAME, NULL)) AS k,
             MAX(IF(ORDINAL_POSITION = 1, COLUMN_TYPE, NULL)) AS ktype,
+            MAX(IF(ORDINAL_POSITION = 1, DATA_TYPE, NULL)) AS kdata,
             GROUP_CONCAT(CONCAT('IN `', COLUMN_NAME, '` ', COLUMN_TYPE) ORDER BY ORDINAL_POSITION SEPARATOR ', ') AS params,
             GROUP_CONCAT(CONCAT('`', COLUMN_NAME, '`') ORDER BY ORDINAL_POSITION SEPARATOR ', ') AS cols,
             GROUP_CONCAT(IF(ORDINAL_POSITION = 1, NULL,

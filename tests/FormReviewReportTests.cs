@@ -197,16 +197,14 @@ namespace Backend.Tests
         [Fact]
         public void GetByCodeTypeReturnsEveryCodeOfTheType()
         {
-            // CodeKey is a text key, but Insert converts it to an int, so the keys are digits.
-            string key = new Random().Next(10000000, 100000000).ToString();
             DBCodeMaster codes = DBCodeMaster.GetInstance();
-            codes.Insert(new CodeMasterInfo { CodeKey = key + "2", CodeType = "CT" + tag, CodeText = "two" });
-            codes.Insert(new CodeMasterInfo { CodeKey = key + "1", CodeType = "CT" + tag, CodeText = "one" });
-            codes.Insert(new CodeMasterInfo { CodeKey = key + "3", CodeType = "CU" + tag, CodeText = "other" });
+            Assert.Equal(0, codes.Insert(new CodeMasterInfo { CodeKey = "SIZE_S" + tag, CodeType = "CT" + tag, CodeText = "small" }));
+            codes.Insert(new CodeMasterInfo { CodeKey = "SIZE_L" + tag, CodeType = "CT" + tag, CodeText = "large" });
+            codes.Insert(new CodeMasterInfo { CodeKey = "SIZE_M" + tag, CodeType = "CU" + tag, CodeText = "other" });
 
             List<CodeMasterInfo> found = codes.GetByCodeType("CT" + tag);
-            Assert.Equal(new[] { key + "1", key + "2" }, found.Select(c => c.CodeKey));
-            Assert.Equal(new[] { "one", "two" }, found.Select(c => c.CodeText));
+            Assert.Equal(new[] { "SIZE_L" + tag, "SIZE_S" + tag }, found.Select(c => c.CodeKey));
+            Assert.Equal(new[] { "large", "small" }, found.Select(c => c.CodeText));
             Assert.All(found, c => Assert.Equal("CT" + tag, c.CodeType));
         }
     }

@@ -39,13 +39,13 @@ namespace Backend.Tests
             string table = ((Entity)Activator.CreateInstance(infoType)).GetSPPrefix();
             DBHelper.ExecuteScalar("DELETE FROM `" + table + "`");
 
-            // insert two rows; a text key is made up, a number key is given by the table
+            // insert two rows; a text key is made up and Insert returns 0, a number key is given by the table
             Entity a = MadeUp(infoType, 1), b = MadeUp(infoType, 2);
             object keyA = Invoke(db, "Insert", a), keyB = Invoke(db, "Insert", b);
             if (key.PropertyType == typeof(string))
             {
-                Assert.Equal(7001, keyA);
-                Assert.Equal(7002, keyB);
+                Assert.Equal(0, keyA);
+                Assert.Equal(0, keyB);
             }
             else
             {
@@ -128,7 +128,7 @@ namespace Backend.Tests
                 Type type = Nullable.GetUnderlyingType(props[i].PropertyType) ?? props[i].PropertyType;
                 object value;
                 if (i == 0)
-                    value = type == typeof(string) ? (object)(7000 + row).ToString() : null;
+                    value = type == typeof(string) ? (object)("KEY_" + row + "X") : null;
                 else if (type == typeof(int))
                     value = row * 1000 + i;
                 else if (type == typeof(double))

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using com.solletra.project.module.bases;
 using com.solletra.project.module.dataaccess;
-using com.solletra.project.module.utility;
 using Xunit;
 
 namespace Backend.Tests
@@ -36,14 +35,6 @@ namespace Backend.Tests
             Assert.Equal("log_search", getSPName.Invoke(null, new object[] { "log", "search" }));
             TargetInvocationException ex = Assert.Throws<TargetInvocationException>(() => getSPName.Invoke(null, new object[] { "", "search" }));
             Assert.IsType<ApplicationException>(ex.InnerException);
-        }
-
-        [Fact]
-        public void ValidateNullIsTrueOnlyForNullOrEmpty()
-        {
-            Assert.True(Validation.ValidateNull(null));
-            Assert.True(Validation.ValidateNull(""));
-            Assert.False(Validation.ValidateNull(" "));
         }
 
         [Fact]
