@@ -68,6 +68,9 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException e)
             {
                 com.solletra.project.module.utility.ApplicationLog.ShowDebugDialog(e);
+                throw new ProjectException(
+                com.solletra.project.module.utility.StackTraceUtil.getStackTrace(e),
+                e.Number + 100000, e);
             }
             catch (Exception e)
             {
