@@ -118,6 +118,7 @@ namespace com.solletra.project.module.dataaccess
 			catch (System.Data.SqlClient.SqlException ex)
 			{
 				ApplicationLog.ShowDebugDialog(ex);
+				throw new ProjectException(StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
 			}
 			catch (Exception ex)
 			{
@@ -234,7 +235,7 @@ namespace com.solletra.project.module.dataaccess
 			paramIsDesc.Value = isDesc;
 			lstParams.Add(paramIsDesc);
 
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				SqlParameter paramuserrole = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar, 4000);
 				paramuserrole.Value = userRole;
@@ -312,7 +313,7 @@ namespace com.solletra.project.module.dataaccess
 			paramdoCount.Value = true;
 			lstParams.Add(paramdoCount);
 
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				SqlParameter paramuserrole = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar, 4000);
 				paramuserrole.Value = userRole;
