@@ -88,6 +88,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException ex)
             {
                 ApplicationLog.ShowDebugDialog(ex);
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
             }
             catch (Exception ex)
             {
@@ -177,7 +178,7 @@ namespace com.solletra.project.module.dataaccess
             parameter.Value = isDesc;
             lstParams.Add(parameter);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 parameter = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 parameter.Value = userRole;
@@ -246,7 +247,7 @@ namespace com.solletra.project.module.dataaccess
             parameter = new SqlParameter("@docount", SqlDbType.Bit);
             parameter.Value = true;
             lstParams.Add(parameter);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 parameter = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 parameter.Value = userRole;
