@@ -125,6 +125,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException exp)
             {
                 ApplicationLog.ShowDebugDialog(exp);
+                throw new com.solletra.project.module.utility.ProjectException(com.solletra.project.module.utility.StackTraceUtil.getStackTrace(exp), exp.Number + 100000, exp);
             }
             catch (Exception exp)
             {
