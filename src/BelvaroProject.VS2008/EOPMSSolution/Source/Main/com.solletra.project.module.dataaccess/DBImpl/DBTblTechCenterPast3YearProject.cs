@@ -79,6 +79,7 @@ namespace com.solletra.project.module.dataaccess
 			catch (SqlException se)
 			{
 				ApplicationLog.ShowDebugDialog(se);
+				throw new ProjectException(StackTraceUtil.getStackTrace(se), 100000 + se.Number, se);  //将数据访问的底层异常封装成应用的异常类
 			}
 			catch (Exception ex)
 			{
