@@ -375,6 +375,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sqlEx)
             {
                 ApplicationLog.ShowDebugDialog(sqlEx);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sqlEx), 100000 + sqlEx.Number, sqlEx);
             }
             catch (Exception ex)
             {
@@ -505,7 +506,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter paraDesc = new SqlParameter("@desc", SqlDbType.Bit);
             paraDesc.Value = isDesc;
             lstParams.Add(paraDesc);
-            if(Validation.ValidateNull(userRole))
+            if(!Validation.ValidateNull(userRole))
             {
                 SqlParameter paraUserRole = new SqlParameter("@userrole", SqlDbType.VarChar,4000);
                 paraUserRole.Value = userRole;
@@ -598,7 +599,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter paraDoCount = new SqlParameter("@docount", SqlDbType.Bit);
             paraDoCount.Value = true;
             lstParams.Add(paraDoCount);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paraUserRole = new SqlParameter("@userrole",SqlDbType.VarChar,4000);
                 paraUserRole.Value = userRole;
