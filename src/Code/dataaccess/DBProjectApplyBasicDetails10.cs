@@ -135,6 +135,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sqlex)
             {
                 ApplicationLog.ShowDebugDialog(sqlex);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sqlex), 100000 + sqlex.Number, sqlex);
             }
             catch (Exception ex)
             {
