@@ -60,6 +60,7 @@ namespace com.solletra.project.module.dataaccess
 				DBHelper.ExecuteNonQuery(strSql, parms);
 			}catch (SqlException e) {
 				ApplicationLog.ShowDebugDialog(e);
+				throw new ProjectException(StackTraceUtil.getStackTrace(e),100000+e.Number,e);
 			}catch (Exception e) {
                 ApplicationLog.ShowDebugDialog(e);
 				throw new ProjectException(StackTraceUtil.getStackTrace(e));
@@ -125,7 +126,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter paramDesc = new SqlParameter("@desc", SqlDbType.Bit);
             paramDesc.Value = isDesc;
             lstParams.Add(paramDesc);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
@@ -182,7 +183,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter paramDoCount = new SqlParameter("@docount", SqlDbType.Bit);
             paramDoCount.Value = true;
             lstParams.Add(paramDoCount);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
