@@ -74,6 +74,7 @@ namespace com.solletra.project.module.dataaccess
             catch (System.Data.SqlClient.SqlException exp)
             {
                 ApplicationLog.ShowDebugDialog(exp);
+                throw new ProjectException(StackTraceUtil.getStackTrace(exp), 100000 + exp.Number, exp);
             }
             catch (Exception exp)
             {
