@@ -87,6 +87,7 @@ namespace com.solletra.project.module.dataaccess
 			catch (SqlException e)
 			{
 				ApplicationLog.ShowDebugDialog(e);
+				throw new ProjectException(StackTraceUtil.getStackTrace(e), 100000 + e.Number, e);
 			}
 			catch (Exception ex)
 			{
@@ -202,7 +203,7 @@ namespace com.solletra.project.module.dataaccess
 			param2.Value = isDesc;
 			lstParams.Add(param2);
 
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				SqlParameter userRoleParam = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				userRoleParam.Value = userRole;
@@ -278,7 +279,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = true;
 			lstParams.Add(param);
 
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				SqlParameter userRoleParam = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				userRoleParam.Value = userRole;
