@@ -173,6 +173,7 @@ public class DBTbl_TechDevCenter : DBBase {
 		} 
 		catch (SqlException e) {
 			ApplicationLog.ShowDebugDialog(e);
+			throw new ProjectException(StackTraceUtil.getStackTrace(e), 100000 + e.Number, e);
 		}
 		catch (Exception e) {
 			 ApplicationLog.ShowDebugDialog(e);
@@ -246,7 +247,7 @@ public class DBTbl_TechDevCenter : DBBase {
 		param.Value = isDesc;
 		lstParams.Add(param);
 		
-		if(Validation.ValidateNull(userRole)) {
+		if(!Validation.ValidateNull(userRole)) {
 			param = new SqlParameter("@userrole", SqlDbType.VarChar,4000);
 			param.Value = userRole;
 			lstParams.Add(param);
@@ -298,7 +299,7 @@ public class DBTbl_TechDevCenter : DBBase {
 		param.Value = true;
 		lstParams.Add(param);
 		
-		if(Validation.ValidateNull(userRole)) {
+		if(!Validation.ValidateNull(userRole)) {
 			param = new SqlParameter("@userrole", SqlDbType.VarChar,4000);
 			param.Value = userRole;
 			lstParams.Add(param);
