@@ -142,6 +142,7 @@ namespace com.solletra.project.module.dataaccess
 			catch (SqlException dbex) 
 			{
 				com.solletra.project.module.utility.ApplicationLog.ShowDebugDialog(dbex); 
+				throw new com.solletra.project.module.utility.ProjectException(com.solletra.project.module.utility.StackTraceUtil.getStackTrace(dbex), 100000+dbex.Number, dbex);
 			}
 			catch(Exception ex)
 			{
@@ -215,7 +216,7 @@ namespace com.solletra.project.module.dataaccess
 			param = new SqlParameter("@desc", System.Data.SqlDbType.Bit);
 			param.Value = isDesc;
 			lstParams.Add(param);
-			if (com.solletra.project.module.utility.Validation.ValidateNull(userRole))
+			if (!com.solletra.project.module.utility.Validation.ValidateNull(userRole))
 			{
 				param = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar,4000);
 				param.Value = userRole;
@@ -270,7 +271,7 @@ namespace com.solletra.project.module.dataaccess
 			SqlParameter param = new SqlParameter("@docount", System.Data.SqlDbType.Bit);
 			param.Value = true;
 			lstParams.Add(param);	
-			if (com.solletra.project.module.utility.Validation.ValidateNull(userRole))
+			if (!com.solletra.project.module.utility.Validation.ValidateNull(userRole))
 			{
 				param = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar,4000);
 				param.Value = userRole;
