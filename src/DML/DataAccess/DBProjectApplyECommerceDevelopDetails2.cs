@@ -70,6 +70,7 @@ namespace com.solletra.project.module.dataaccess
 			catch (SqlException dbex) 
 			{
 				com.solletra.project.module.utility.ApplicationLog.ShowDebugDialog(dbex); 
+				throw new com.solletra.project.module.utility.ProjectException(com.solletra.project.module.utility.StackTraceUtil.getStackTrace(dbex), 100000+dbex.Number, dbex);
 			}
 			catch(Exception ex)
 			{
@@ -143,7 +144,7 @@ namespace com.solletra.project.module.dataaccess
 			param = new SqlParameter("@desc", System.Data.SqlDbType.Bit);
 			param.Value = isDesc;
 			lstParams.Add(param);
-			if (com.solletra.project.module.utility.Validation.ValidateNull(userRole))
+			if (!com.solletra.project.module.utility.Validation.ValidateNull(userRole))
 			{
 				param = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar,4000);
 				param.Value = userRole;
@@ -198,7 +199,7 @@ namespace com.solletra.project.module.dataaccess
 			SqlParameter param = new SqlParameter("@docount", System.Data.SqlDbType.Bit);
 			param.Value = true;
 			lstParams.Add(param);	
-			if (com.solletra.project.module.utility.Validation.ValidateNull(userRole))
+			if (!com.solletra.project.module.utility.Validation.ValidateNull(userRole))
 			{
 				param = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar,4000);
 				param.Value = userRole;
