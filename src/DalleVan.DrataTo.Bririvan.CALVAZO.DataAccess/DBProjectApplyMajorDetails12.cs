@@ -67,6 +67,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException exc)
             {
                 ApplicationLog.ShowDebugDialog(exc);
+                throw new ProjectException(StackTraceUtil.getStackTrace(exc), 100000 + exc.Number, exc);
             }
             catch (Exception e)
             {
@@ -152,7 +153,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(pDesc);
 
             // @userrole varchar(4000)
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter pUserRole = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar, 4000);
                 pUserRole.Value = userRole;
@@ -215,7 +216,7 @@ namespace com.solletra.project.module.dataaccess
             pDoCount.Value = true;
             lstParams.Add(pDoCount);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 // @userrole varchar(4000)
                 SqlParameter pUserRole = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar, 4000);
