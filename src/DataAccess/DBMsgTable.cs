@@ -96,6 +96,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException SqlEx)
             {
                 ApplicationLog.ShowDebugDialog(SqlEx);
+                throw new ProjectException(StackTraceUtil.getStackTrace(SqlEx), 100000 + SqlEx.Number, SqlEx);
             }
             catch (Exception ex)
             {
@@ -192,7 +193,7 @@ namespace com.solletra.project.module.dataaccess
             pDesc.Value = isDesc;
             lstParams.Add(pDesc);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter pUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 pUserRole.Value = userRole;
@@ -252,7 +253,7 @@ namespace com.solletra.project.module.dataaccess
             pDoCount.Value = true;
             lstParams.Add(pDoCount);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter pUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 pUserRole.Value = userRole;
