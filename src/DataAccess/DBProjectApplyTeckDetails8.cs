@@ -85,6 +85,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sqlexc)
             {
                 ApplicationLog.ShowDebugDialog(sqlexc);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sqlexc), 100000 + sqlexc.Number, sqlexc);
             }
             catch (Exception exc)
             {
@@ -202,7 +203,7 @@ namespace com.solletra.project.module.dataaccess
             paramisDesc.Value = isDesc;
             lstParams.Add(paramisDesc);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramuserRole = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar, 4000);
                 paramuserRole.Value = userRole;
@@ -281,7 +282,7 @@ namespace com.solletra.project.module.dataaccess
             paramdocount.Value = true;
             lstParams.Add(paramdocount);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramuserRole = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar, 4000);
                 paramuserRole.Value = userRole;
