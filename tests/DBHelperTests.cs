@@ -71,5 +71,17 @@ namespace Backend.Tests
                 DBLog.GetInstance().Search(new LogInfo(), 0, 0, "NoSuchColumn", false, null));
             Assert.Equal(100000 + 1054, ex.HResult);
         }
+
+        [Fact]
+        public void ARefusedDataSetCallGivesItsConnectionBack()
+        {
+            // a connection kept by a refused call stays open on the server
+            const int refusedCalls = 20;
+            string sessions = "SELECT COUNT(*) FROM information_schema.PROCESSLIST";
+            long before = Convert.ToInt64(DBHelper.ExecuteScalar(sessions));
+            for (int i = 0; i < refusedCalls; i++)
+                Assert.Throws<ProjectException>(() => DBProjectApplyBasic.GetInstance().SearchForPrint(new ProjectApplyBasicFuzzyInfo(), 0, 0, "NoSuchColumn", false, null));
+            Assert.True(Convert.ToInt64(DBHelper.ExecuteScalar(sessions)) - before < refusedCalls);
+        }
     }
 }

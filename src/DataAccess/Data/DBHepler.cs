@@ -181,9 +181,17 @@ namespace com.solletra.project.module.dataaccess
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
 
             cmd.Connection = conn;
-            SqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                SqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
-            return reader;
+                return reader;
+            }
+            catch
+            {
+                conn.Close();
+                throw;
+            }
         }
         #endregion
 
@@ -215,9 +223,15 @@ namespace com.solletra.project.module.dataaccess
 
             DataSet ds = new DataSet();
 
-            conn.Open();
-            sda.Fill(ds);
-            conn.Close();
+            try
+            {
+                conn.Open();
+                sda.Fill(ds);
+            }
+            finally
+            {
+                conn.Close();
+            }
 
             return ds;
         }
