@@ -72,6 +72,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sqlException)
             {
                 ApplicationLog.ShowDebugDialog(sqlException);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sqlException), 100000 + sqlException.Number, sqlException);
             }
             catch (Exception e)
             {
