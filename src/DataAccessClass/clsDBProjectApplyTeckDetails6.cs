@@ -159,6 +159,7 @@ namespace com.solletra.project.module.dataaccess
             {
 				// 屏蔽详细异常，显示自定义信息
                 ApplicationLog.ShowDebugDialog(exc);
+                throw new ProjectException(StackTraceUtil.getStackTrace(exc), 100000+exc.Number , exc);
             }
             catch(Exception exc)
             {
