@@ -67,6 +67,7 @@ namespace com.solletra.project.module.dataaccess
             {
 
                 ApplicationLog.ShowDebugDialog(ex);
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
             }
             catch (Exception ex)
             {
@@ -173,7 +174,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(paramDesc);
 
             SqlParameter paramUserRole;
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
@@ -247,7 +248,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(paramDoCount);
 
             SqlParameter paramUserRole;
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
