@@ -227,7 +227,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(paramDesc);
 
             SqlParameter paramUserRole;
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
@@ -454,7 +454,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(paramDoCount);
 
             SqlParameter paramUserRole;
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
