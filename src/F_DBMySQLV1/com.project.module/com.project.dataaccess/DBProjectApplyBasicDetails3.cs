@@ -78,6 +78,7 @@ namespace com.solletra.project.module.dataaccess
             catch (System.Data.SqlClient.SqlException ex)
             {
                 com.solletra.project.module.utility.ApplicationLog.ShowDebugDialog(ex);
+                throw new com.solletra.project.module.utility.ProjectException(com.solletra.project.module.utility.StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
             }
             catch (Exception ex)
             {
