@@ -104,6 +104,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException se)
             {
                 ApplicationLog.ShowDebugDialog(se);
+                throw new ProjectException(StackTraceUtil.getStackTrace(se), 100000 + se.Number, se);
             }
             catch (Exception e)
             {
@@ -183,7 +184,7 @@ namespace com.solletra.project.module.dataaccess
             pDesc.Value = isDesc;
             lstParams.Add(pDesc);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter pRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 pRole.Value = userRole;
@@ -241,7 +242,7 @@ namespace com.solletra.project.module.dataaccess
             pDoCount.Value = true;
             lstParams.Add(pDoCount);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter pRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 pRole.Value = userRole;
