@@ -277,6 +277,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException ex)
             {
                 ApplicationLog.ShowDebugDialog(ex);
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
             }
             catch (Exception ex)
             {
@@ -357,7 +358,7 @@ namespace com.solletra.project.module.dataaccess
             parameterDesc.Value = isDesc;
             lstParams.Add(parameterDesc);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter parameterUserRole = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar,4000);
                 parameterUserRole.Value = userRole;
@@ -417,7 +418,7 @@ namespace com.solletra.project.module.dataaccess
             parameterDoCount.Value = true;
             lstParams.Add(parameterDoCount);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter parameterUserRole = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar,4000);
                 parameterUserRole.Value = userRole;
