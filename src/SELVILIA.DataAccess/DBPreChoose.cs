@@ -150,6 +150,7 @@ namespace com.solletra.project.module.dataaccess
 			catch (SqlException ex)
 			{
 				ApplicationLog.ShowDebugDialog(ex);
+				throw new ProjectException(StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
 			}
 			catch (Exception ex)
 			{
@@ -249,7 +250,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = isDesc;
 			lstParams.Add(param);
 
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				param.Value = userRole;
@@ -320,7 +321,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = true;
 			lstParams.Add(param);
 
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				param.Value = userRole;
