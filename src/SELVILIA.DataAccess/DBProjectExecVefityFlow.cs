@@ -191,7 +191,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = isDesc;
 			lstParams.Add(param);
 
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				param.Value = userRole;
@@ -262,7 +262,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = true;
 			lstParams.Add(param);
 
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				param.Value = userRole;
