@@ -63,6 +63,7 @@ namespace com.solletra.project.module.dataaccess
 			catch (SqlException sqlE)
 			{
 				ApplicationLog.ShowDebugDialog(sqlE);
+				throw new ProjectException(StackTraceUtil.getStackTrace(sqlE),100000+sqlE.Number,sqlE);
 			}
 			catch (Exception ex)
 			{
