@@ -91,6 +91,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException SqlEx)
             {
                 com.solletra.project.module.utility.ApplicationLog.ShowDebugDialog(	SqlEx);
+                throw new ProjectException(StackTraceUtil.getStackTrace(SqlEx), 100000 + SqlEx.Number, SqlEx);
             }
             catch (Exception ex)
             {
@@ -211,7 +212,7 @@ namespace com.solletra.project.module.dataaccess
             paramDesc.Value = isDesc;
             lstParams.Add(paramDesc);
             
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramuserrole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramuserrole.Value = userRole;
@@ -290,7 +291,7 @@ namespace com.solletra.project.module.dataaccess
             paramDoCount.Value = true;
             lstParams.Add(paramDoCount);
             
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramuserrole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramuserrole.Value = userRole;
