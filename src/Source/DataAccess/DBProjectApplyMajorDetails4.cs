@@ -140,6 +140,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sql_ex)
             {
                 ApplicationLog.ShowDebugDialog(sql_ex);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sql_ex), 100000 + sql_ex.Number, sql_ex);
             }
             catch (Exception ex)
             {
@@ -244,7 +245,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter parameterDesc = new SqlParameter("@desc", SqlDbType.Bit);
             parameterDesc.Value = isDesc;
             lstParams.Add(parameterDesc);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter parameterUserrole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 parameterUserrole.Value = userRole;
@@ -313,7 +314,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter parameterDocount = new SqlParameter("@docount", SqlDbType.Bit);
             parameterDocount.Value = true;
             lstParams.Add(parameterDocount);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter parameterUserrole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 parameterUserrole.Value = userRole;
