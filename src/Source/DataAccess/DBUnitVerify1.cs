@@ -80,6 +80,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException SqlEx)
             {
                 com.solletra.project.module.utility.ApplicationLog.ShowDebugDialog(	SqlEx);
+                throw new ProjectException(StackTraceUtil.getStackTrace(SqlEx), 100000 + SqlEx.Number, SqlEx);
             }
             catch (Exception ex)
             {
@@ -200,7 +201,7 @@ namespace com.solletra.project.module.dataaccess
             paramDesc.Value = isDesc;
             lstParams.Add(paramDesc);
             
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramuserrole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramuserrole.Value = userRole;
@@ -279,7 +280,7 @@ namespace com.solletra.project.module.dataaccess
             paramDoCount.Value = true;
             lstParams.Add(paramDoCount);
             
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramuserrole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramuserrole.Value = userRole;
