@@ -104,6 +104,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sqlExp)
             {
                 ApplicationLog.ShowDebugDialog(sqlExp);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sqlExp), 100000 + sqlExp.Number, sqlExp);
             }
             catch (Exception exp)
             {
@@ -220,7 +221,7 @@ namespace com.solletra.project.module.dataaccess
 			lstParams.Add(new SqlParameter("@desc",SqlDbType.Bit));
             lstParams[lstParams.Count - 1].Value = isDesc;
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 lstParams.Add(new SqlParameter("@userrole", SqlDbType.VarChar, 4000));
                 lstParams[lstParams.Count - 1].Value = userRole;
@@ -294,7 +295,7 @@ namespace com.solletra.project.module.dataaccess
             lstParams.Add(new SqlParameter("@docount", System.Data.SqlDbType.Bit));
             lstParams[lstParams.Count - 1].Value = true;
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 lstParams.Add(new SqlParameter("@userrole", SqlDbType.VarChar, 4000));
                 lstParams[lstParams.Count - 1].Value = userRole;
