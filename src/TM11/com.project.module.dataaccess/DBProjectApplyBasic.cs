@@ -104,6 +104,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException ex)
 			{
 				ApplicationLog.ShowDebugDialog(ex);
+				throw new ProjectException(StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
 			}
             catch (Exception ex)
             {
@@ -185,7 +186,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = isDesc;
 			lstParams.Add(param);
 
-            if(Validation.ValidateNull(userRole))//用户角色
+            if(!Validation.ValidateNull(userRole))//用户角色
 			{
 				param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				param.Value = userRole;
@@ -276,7 +277,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = isDesc;
 			lstParams.Add(param);
 
-            if(Validation.ValidateNull(userRole))//用户角色
+            if(!Validation.ValidateNull(userRole))//用户角色
 			{
 				param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				param.Value = userRole;
@@ -355,7 +356,7 @@ namespace com.solletra.project.module.dataaccess
 			param.Value = true;
 			lstParams.Add(param);
 			
-            if(Validation.ValidateNull(userRole))//用户角色
+            if(!Validation.ValidateNull(userRole))//用户角色
 			{
 				param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				param.Value = userRole;
