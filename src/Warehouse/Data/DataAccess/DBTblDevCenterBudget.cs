@@ -188,6 +188,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sqlException) 
             { 
                 ApplicationLog.ShowDebugDialog(sqlException); 
+                throw new ProjectException(StackTraceUtil.getStackTrace(sqlException), 100000 + sqlException.Number, sqlException); 
             } 
             catch (Exception ex) 
             { 
@@ -279,7 +280,7 @@ namespace com.solletra.project.module.dataaccess
             spIsDesc.Value = isDesc;
             lstParams.Add(spIsDesc);
             //只检索给定角色下的用户
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter spUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 spUserRole.Value = userRole;
@@ -339,7 +340,7 @@ namespace com.solletra.project.module.dataaccess
 			spDoCount.Value = true; 
 			lstParams.Add(spDoCount);
             //只检索给定角色下的用户
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter spUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 spUserRole.Value = userRole;
