@@ -77,6 +77,7 @@ namespace com.solletra.project.module.dataaccess
 			catch (SqlException DBError)
 			{
 				ApplicationLog.ShowDebugDialog(DBError);
+				throw new ProjectException(StackTraceUtil.getStackTrace(DBError), 100000 + DBError.Number, DBError);
 			}
 			catch (Exception e)
 			{
