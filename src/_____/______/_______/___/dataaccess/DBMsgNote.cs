@@ -105,6 +105,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException SqlEx)
             {
                 ApplicationLog.ShowDebugDialog(SqlEx);
+                throw new ProjectException(StackTraceUtil.getStackTrace(SqlEx), 100000 + SqlEx.Number, SqlEx);
             }
             catch (Exception Ex)
             {
@@ -205,7 +206,7 @@ namespace com.solletra.project.module.dataaccess
 			prmdesc.Value = isDesc;
 			lstParams.Add(prmdesc);
 			
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				SqlParameter prmRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				prmRole.Value = userRole;
@@ -272,7 +273,7 @@ namespace com.solletra.project.module.dataaccess
 			prmpagesize.Value = true;
 			lstParams.Add(prmpagesize);
 			
-			if (Validation.ValidateNull(userRole))
+			if (!Validation.ValidateNull(userRole))
 			{
 				SqlParameter prmRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 				prmRole.Value = userRole;
