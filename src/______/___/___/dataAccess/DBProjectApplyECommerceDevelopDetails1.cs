@@ -86,6 +86,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException e1)
             {
                 ApplicationLog.ShowDebugDialog(e1);
+                throw new ProjectException(StackTraceUtil.getStackTrace(e1), 100000 + e1.Number, e1);
             }
             catch (Exception e)
             {
