@@ -198,7 +198,7 @@ namespace com.solletra.project.module.dataaccess
             paramDesc.Value = isDesc;
             lstParams.Add(paramDesc);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
@@ -262,7 +262,7 @@ namespace com.solletra.project.module.dataaccess
             paramDoCount.Value = true;
             lstParams.Add(paramDoCount);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
