@@ -81,6 +81,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException ex)
             {
                 ApplicationLog.ShowDebugDialog(ex);
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex), (ex.Number + 100000), ex);
             }
             catch (Exception ex)
             {
@@ -166,7 +167,7 @@ namespace com.solletra.project.module.dataaccess
             paramDesc.Value = isDesc;
             lstParams.Add(paramDesc);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
@@ -230,7 +231,7 @@ namespace com.solletra.project.module.dataaccess
             paramDoCount.Value = true;
             lstParams.Add(paramDoCount);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramUserRole.Value = userRole;
