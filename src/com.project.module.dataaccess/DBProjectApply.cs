@@ -168,6 +168,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sqlEx)
             {
                 ApplicationLog.ShowDebugDialog(sqlEx);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sqlEx), 100000 + sqlEx.Number, sqlEx);
             }
             catch (Exception ex)
             {
