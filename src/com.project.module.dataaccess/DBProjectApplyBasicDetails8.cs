@@ -66,6 +66,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sex)
             {
                 ApplicationLog.ShowDebugDialog(sex);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sex), 100000 + sex.Number, sex);
             }
             catch (Exception ex)
             {
