@@ -99,7 +99,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException ex)
             {
                 ApplicationLog.ShowDebugDialog(ex);
-                return ;
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
             }
             catch (Exception ex)
             {
@@ -222,7 +222,7 @@ namespace com.solletra.project.module.dataaccess
 
 
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 param.Value = userRole;
@@ -300,7 +300,7 @@ namespace com.solletra.project.module.dataaccess
             param.Value = true;
             lstParams.Add(param);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 param = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 param.Value = userRole;
