@@ -183,6 +183,9 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sex)
             {
                 ApplicationLog.ShowDebugDialog(sex);
+                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(sex),
+                    100000 + sex.Number, sex);
+                throw prex;
             }
             catch (Exception ex)
             {
@@ -271,7 +274,7 @@ namespace com.solletra.project.module.dataaccess
             paramIsDesc.Value = isDesc;
             lstParams.Add(paramIsDesc);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramRole.Value = userRole;
@@ -330,7 +333,7 @@ namespace com.solletra.project.module.dataaccess
             paramDoCount.Value = true;
             lstParams.Add(paramDoCount);
 
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter paramRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 paramRole.Value = userRole;
