@@ -107,6 +107,8 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException ex)
             {
                 ApplicationLog.ShowDebugDialog(ex);
+
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex), 100000 + ex.Number, ex);
             }
             catch (Exception ex)
             {
@@ -213,7 +215,7 @@ namespace com.solletra.project.module.dataaccess
             param = new SqlParameter("@desc", System.Data.SqlDbType.Bit);
             param.Value = isDesc;
             lstParams.Add(param);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 param = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar, 4000);
                 param.Value = userRole;
@@ -298,7 +300,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter param = new SqlParameter("@docount", System.Data.SqlDbType.Bit);
             param.Value = true;
             lstParams.Add(param);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 param = new SqlParameter("@userrole", System.Data.SqlDbType.VarChar, 4000);
                 param.Value = userRole;
