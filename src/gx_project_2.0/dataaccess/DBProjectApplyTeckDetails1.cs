@@ -120,6 +120,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sqle)
             {
                 ApplicationLog.ShowDebugDialog(sqle);
+                throw new ProjectException(StackTraceUtil.getStackTrace(sqle), 100000 + sqle.Number, sqle);
              
             }
             catch (Exception ex)
