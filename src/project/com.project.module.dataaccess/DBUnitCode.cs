@@ -76,6 +76,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException e)
             {
                 ApplicationLog.ShowDebugDialog(e);
+                throw new ProjectException(StackTraceUtil.getStackTrace(e), 100000 + e.Number, e);
             }
             catch (Exception e)
             {
