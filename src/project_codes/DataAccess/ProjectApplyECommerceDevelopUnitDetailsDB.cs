@@ -77,6 +77,7 @@ namespace com.solletra.project.module.dataaccess
 			catch(SqlException se)
 			{
 				ApplicationLog.ShowDebugDialog(se);
+				throw new ProjectException(StackTraceUtil.getStackTrace(se),100000 + se.Number,se);
 			}
 			catch(Exception e)
 			{
@@ -154,7 +155,7 @@ param=new SqlParameter("@desc",SqlDbType.Bit);
 param.Value=isDesc;
 lstParams.Add(param);
 
-if (Validation.ValidateNull(userRole))
+if (!Validation.ValidateNull(userRole))
 {
 param=new SqlParameter("@userrole",SqlDbType.VarChar,4000);
 param.Value=userRole;
@@ -209,7 +210,7 @@ SqlParameter param=null;
 param=new SqlParameter("@docount",SqlDbType.Bit);
 param.Value=true;
 lstParams.Add(param);
-if (Validation.ValidateNull(userRole))
+if (!Validation.ValidateNull(userRole))
 {
 param=new SqlParameter("@userrole",SqlDbType.VarChar,4000);
 param.Value=userRole;
