@@ -77,6 +77,7 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException se)
             {
                 ApplicationLog.ShowDebugDialog(se);
+                throw new ProjectException(StackTraceUtil.getStackTrace(se), 100000 + se.Number, se);
             }
             catch (Exception e)
             {
