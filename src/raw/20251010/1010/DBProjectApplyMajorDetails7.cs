@@ -119,6 +119,7 @@ namespace com.solletra.project.module.dataaccess
     		catch(SqlException se)
     		{
 		        ApplicationLog.ShowDebugDialog(se);
+                throw new ProjectException(StackTraceUtil.getStackTrace(se), 100000 + se.Number, se);
     		}
 		    catch(Exception e)
 		    {
@@ -208,7 +209,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter parameterdesc = new SqlParameter("@desc", SqlDbType.Bit);
             parameterdesc.Value = isDesc;
             lstParams.Add(parameterdesc);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter parameteruserrole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 parameteruserrole.Value = userRole;
@@ -275,7 +276,7 @@ namespace com.solletra.project.module.dataaccess
             SqlParameter parameterdocount = new SqlParameter("@docount", SqlDbType.Bit);
             parameterdocount.Value = true;
             lstParams.Add(parameterdocount);
-            if (Validation.ValidateNull(userRole))
+            if (!Validation.ValidateNull(userRole))
             {
                 SqlParameter parameteruserrole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
                 parameteruserrole.Value = userRole;
