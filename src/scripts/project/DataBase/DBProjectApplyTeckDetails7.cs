@@ -167,7 +167,7 @@ namespace com.solletra.project.module.dataaccess
 						catch (SqlException sqlex)
 						{
 								ApplicationLog.ShowDebugDialog(sqlex);
-								return;
+								throw new ProjectException(StackTraceUtil.getStackTrace(sqlex), 100000 + sqlex.Number, sqlex);
 						}
 						catch (System.Exception ex)
 						{
@@ -298,7 +298,7 @@ namespace com.solletra.project.module.dataaccess
 						_SqlDesc.Value = isDesc;
 						lstParams.Add(_SqlDesc);
 
-						if (Validation.ValidateNull(userRole))
+						if (!Validation.ValidateNull(userRole))
 						{
 								SqlParameter _SqlUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 								_SqlUserRole.Value = userRole;
@@ -382,7 +382,7 @@ namespace com.solletra.project.module.dataaccess
 						_SqlDoCount.Value = true;
 						lstParams.Add(_SqlDoCount);
 
-						if (Validation.ValidateNull(userRole))
+						if (!Validation.ValidateNull(userRole))
 						{
 								SqlParameter _SqlUserRole = new SqlParameter("@userrole", SqlDbType.VarChar, 4000);
 								_SqlUserRole.Value = userRole;
