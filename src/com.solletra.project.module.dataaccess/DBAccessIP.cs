@@ -103,7 +103,7 @@ namespace com.solletra.project.module.dataaccess
 			SPParams.Add(sp0);
 			try
 			{
-				SqlDataReader reader = DBHelper.ExecuteReader("accessip_getbyid", SPParams.ToArray() as SqlParameter[]);
+				SqlDataReader reader = DBHelper.ExecuteReader("accessip_getbyid", SPParams.ToArray());
 				dataReader = new SqlDataReaderDecorator(reader);
 				if (dataReader.Read())
 				{
@@ -190,7 +190,7 @@ namespace com.solletra.project.module.dataaccess
 				sp5.Value = userRole;
 				lstParams.Add(sp5);
 			}
-			SqlParameter[] SPParams = lstParams.ToArray() as SqlParameter[];
+			SqlParameter[] SPParams = lstParams.ToArray();
 			SqlDataReaderDecorator dataReader = null;
 			try
 			{
@@ -268,7 +268,7 @@ namespace com.solletra.project.module.dataaccess
 				sp2.Value = userRole;
 				lstParams.Add(sp2);
 			}
-			SqlParameter[] SPParams = lstParams.ToArray() as SqlParameter[];
+			SqlParameter[] SPParams = lstParams.ToArray();
 			SqlDataReaderDecorator dataReader = null;
 			try
 			{

@@ -152,10 +152,10 @@ namespace com.solletra.project.module.dataaccess
         /// <returns>List of entities.</returns>
         public List<BureauUserInfo> FuzzySearch(BureauUserFuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string sPPrefix = ((BureauUserInfo)info).GetSPPrefix();
+            string sPPrefix = info.GetSPPrefix();
             string spName = GetSPName(sPPrefix, "fuzzysearch");
 
-            List<SqlParameter> lstParams = ((BureauUserInfo)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
             
             return SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -172,10 +172,10 @@ namespace com.solletra.project.module.dataaccess
         /// <returns>List of entities.</returns>
         public List<BureauUserInfo> Search(BureauUserInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string sPPrefix = ((BureauUserInfo)info).GetSPPrefix();
+            string sPPrefix = info.GetSPPrefix();
             string spName = GetSPName(sPPrefix, "search");
 
-            List<SqlParameter> lstParams = ((BureauUserInfo)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);            
         }
@@ -258,10 +258,10 @@ namespace com.solletra.project.module.dataaccess
         /// <returns>Record count.</returns>
         public int GetFuzzyCount(BureauUserFuzzyInfo info, string userRole)
         {
-            string sPPrefix = ((BureauUserInfo)info).GetSPPrefix();
+            string sPPrefix = info.GetSPPrefix();
             string spName = GetSPName(sPPrefix, "fuzzysearch");
 
-            List<SqlParameter> lstParams = ((BureauUserInfo)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(spName, lstParams, userRole);
         }
@@ -274,10 +274,10 @@ namespace com.solletra.project.module.dataaccess
         /// <returns>Record count.</returns>
         public int GetCount(BureauUserInfo info, string userRole)
         {
-            string sPPrefix = ((BureauUserInfo)info).GetSPPrefix();
+            string sPPrefix = info.GetSPPrefix();
             string spName = GetSPName(sPPrefix, "search");
 
-            List<SqlParameter> lstParams = ((BureauUserInfo)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(spName, lstParams, userRole);
         }

@@ -163,9 +163,9 @@ namespace com.solletra.project.module.dataaccess
 
         public List<ECommerceUnitFundsSupportInfo> FuzzySearch(ECommerceUnitFundsSupportFuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string str = ((Entity)info).GetSPPrefix();
+            string str = info.GetSPPrefix();
             string SPName = GetSPName(str, "fuzzysearch");
-            List<SqlParameter> lstParams = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -175,9 +175,9 @@ namespace com.solletra.project.module.dataaccess
         /// <param name="userRole">权限管理-只读权限及组合SQL</param>
         public List<ECommerceUnitFundsSupportInfo> Search(ECommerceUnitFundsSupportInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string str = ((Entity)info).GetSPPrefix();
+            string str = info.GetSPPrefix();
             string SPName = GetSPName(str, "search");
-            List<SqlParameter> lstParams = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
             
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -261,9 +261,9 @@ namespace com.solletra.project.module.dataaccess
         /// <param name="userRole">权限管理-只读权限及组合SQL</param>
         public int GetFuzzyCount(ECommerceUnitFundsSupportFuzzyInfo info, string userRole)
         {
-            string str = ((Entity)info).GetSPPrefix();
+            string str = info.GetSPPrefix();
             string SPName = GetSPName(str, "fuzzysearch");
-            List<SqlParameter> lstParams = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(SPName, lstParams, userRole);
 
@@ -275,9 +275,9 @@ namespace com.solletra.project.module.dataaccess
         /// <param name="userRole">权限管理-只读权限及组合SQL</param>
         public int GetCount(ECommerceUnitFundsSupportInfo info, string userRole)
         {
-            string str = ((Entity)info).GetSPPrefix();
+            string str = info.GetSPPrefix();
             string SPName = GetSPName(str, "search");
-            List<SqlParameter> lstParams = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
             
             return GetCountHelp(SPName, lstParams, userRole);
         }

@@ -125,11 +125,11 @@ namespace com.solletra.project.module.dataaccess
         /// </summary> 
         public List<LoadConfigureInfo> FuzzySearch(LoadConfigureFuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string spPrefix = ((Entity)info).GetSPPrefix();
+            string spPrefix = info.GetSPPrefix();
 
             string fuzzySearchCommandName = GetSPName(spPrefix, "fuzzysearch");
 
-            List<SqlParameter> paramsList = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> paramsList = info.GetSqlParameters(false);
 
             return SearchHelp(fuzzySearchCommandName, paramsList, pageIndex, pageSize, orderBy, isDesc,  userRole);
         }
@@ -139,11 +139,11 @@ namespace com.solletra.project.module.dataaccess
         /// </summary> 
         public List<LoadConfigureInfo> Search(LoadConfigureInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string spPrefix =((Entity)info).GetSPPrefix();
+            string spPrefix = info.GetSPPrefix();
 
             string searchCommandName = GetSPName(spPrefix, "search");
 
-            List<SqlParameter> paramsList =((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> paramsList = info.GetSqlParameters(false);
 
             return SearchHelp(searchCommandName, paramsList, pageIndex,  pageSize,  orderBy,  isDesc,  userRole);
         }
@@ -219,11 +219,11 @@ namespace com.solletra.project.module.dataaccess
         public int GetFuzzyCount(LoadConfigureFuzzyInfo info, string userRole)
         {
 
-            string spPrefix = ((Entity)info).GetSPPrefix();
+            string spPrefix = info.GetSPPrefix();
 
             string searchCommandName = GetSPName(spPrefix, "fuzzysearch");
 
-            List<SqlParameter> paramsList = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> paramsList = info.GetSqlParameters(false);
 
             return GetCountHelp(searchCommandName, paramsList, userRole);
         }
@@ -233,12 +233,12 @@ namespace com.solletra.project.module.dataaccess
         /// </summary> 
         public int GetCount(LoadConfigureInfo info , string userRole)
         {
-            string spPrefix = ((Entity)info).GetSPPrefix();
+            string spPrefix = info.GetSPPrefix();
 
 
             string searchCommandName = GetSPName(spPrefix, "search");
 
-            List<SqlParameter> paramsList = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> paramsList = info.GetSqlParameters(false);
 
             return GetCountHelp(searchCommandName, paramsList, userRole);
         }

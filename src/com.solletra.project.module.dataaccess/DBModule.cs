@@ -32,11 +32,11 @@ namespace com.solletra.project.module.dataaccess
         protected override Entity NewEntityFromReader(SqlDataReaderDecorator dataReader) 
         {
             ModuleInfo info = new ModuleInfo();
-            info.ModuleID = (System.Int32)dataReader.GetInt32(0);
-			if (!dataReader.IsDBNull(1)) info.ModuleName = (System.String)dataReader.GetString(1);
-			if (!dataReader.IsDBNull(2)) info.ParentModuleID = (System.Int32)dataReader.GetInt32(2);
-			if (!dataReader.IsDBNull(3)) info.Url = (System.String)dataReader.GetString(3);
-			if (!dataReader.IsDBNull(4)) info.Memo = (System.String)dataReader.GetString(4);
+            info.ModuleID = dataReader.GetInt32(0);
+			if (!dataReader.IsDBNull(1)) info.ModuleName = dataReader.GetString(1);
+			if (!dataReader.IsDBNull(2)) info.ParentModuleID = dataReader.GetInt32(2);
+			if (!dataReader.IsDBNull(3)) info.Url = dataReader.GetString(3);
+			if (!dataReader.IsDBNull(4)) info.Memo = dataReader.GetString(4);
             return info;
         }
         
@@ -45,7 +45,7 @@ namespace com.solletra.project.module.dataaccess
 
         public int Insert(ModuleInfo info)
         {
-            return (int)base.Insert(info);
+            return base.Insert(info);
         }
         #endregion
         #region U
@@ -130,20 +130,20 @@ namespace com.solletra.project.module.dataaccess
 
         public List<ModuleInfo> FuzzySearch(ModuleFuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "fuzzysearch");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
 
         public List<ModuleInfo> Search(ModuleInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "search");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -215,20 +215,20 @@ namespace com.solletra.project.module.dataaccess
 
         public int GetFuzzyCount(ModuleFuzzyInfo info, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "fuzzysearch");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(SPName, lstParams, userRole);
         }
 
         public int GetCount(ModuleInfo info, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "search");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(SPName, lstParams, userRole);
         }
@@ -263,7 +263,7 @@ namespace com.solletra.project.module.dataaccess
                 while (dataReader.Read())
                 {
                     if (!dataReader.IsDBNull(0))
-                        count = (int)dataReader.GetInt32(0);
+                        count = dataReader.GetInt32(0);
                 }
             }
             catch (System.Data.SqlClient.SqlException exp)

@@ -70,7 +70,7 @@ namespace com.solletra.project.module.dataaccess{
 		public void Delete(int productdetailid) 
 		{ 
 			List<SqlParameter> sqlParams = new List<SqlParameter>(); 
-			SqlParameter paramproductdetailid = new SqlParameter("@productdetailid", (SqlDbType)SqlDbType.Int, 4); 
+			SqlParameter paramproductdetailid = new SqlParameter("@productdetailid", SqlDbType.Int, 4); 
 			paramproductdetailid.Value = productdetailid; 
 			sqlParams.Add(paramproductdetailid); 
 			try 
@@ -101,7 +101,7 @@ namespace com.solletra.project.module.dataaccess{
 			SqlDataReaderDecorator reader = null; 
 			// Prepare parameters 
 			List<SqlParameter> sqlParams = new List<SqlParameter>(); 
-			SqlParameter paramproductdetailid = new SqlParameter("@productdetailid", (SqlDbType)SqlDbType.Int, 4); 
+			SqlParameter paramproductdetailid = new SqlParameter("@productdetailid", SqlDbType.Int, 4); 
 			paramproductdetailid.Value = productdetailid; 
 			sqlParams.Add(paramproductdetailid); 
 			try 

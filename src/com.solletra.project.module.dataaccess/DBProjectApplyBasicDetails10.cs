@@ -194,10 +194,10 @@ namespace com.solletra.project.module.dataaccess
         /// <returns>List of entities.</returns>
         public List<ProjectApplyBasicDetails10Info> FuzzySearch(ProjectApplyBasicDetails10FuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string sPPrefix = ((ProjectApplyBasicDetails10Info)info).GetSPPrefix();
+            string sPPrefix = info.GetSPPrefix();
             string spName = GetSPName(sPPrefix, "fuzzysearch");
 
-            List<SqlParameter> lstParams = ((ProjectApplyBasicDetails10Info)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
             
             return SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -214,10 +214,10 @@ namespace com.solletra.project.module.dataaccess
         /// <returns>List of entities.</returns>
         public List<ProjectApplyBasicDetails10Info> Search(ProjectApplyBasicDetails10Info info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string sPPrefix = ((ProjectApplyBasicDetails10Info)info).GetSPPrefix();
+            string sPPrefix = info.GetSPPrefix();
             string spName = GetSPName(sPPrefix, "search");
 
-            List<SqlParameter> lstParams = ((ProjectApplyBasicDetails10Info)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(spName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);            
         }
@@ -300,10 +300,10 @@ namespace com.solletra.project.module.dataaccess
         /// <returns>Record count.</returns>
         public int GetFuzzyCount(ProjectApplyBasicDetails10FuzzyInfo info, string userRole)
         {
-            string sPPrefix = ((ProjectApplyBasicDetails10Info)info).GetSPPrefix();
+            string sPPrefix = info.GetSPPrefix();
             string spName = GetSPName(sPPrefix, "fuzzysearch");
 
-            List<SqlParameter> lstParams = ((ProjectApplyBasicDetails10Info)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(spName, lstParams, userRole);
         }
@@ -316,10 +316,10 @@ namespace com.solletra.project.module.dataaccess
         /// <returns>Record count.</returns>
         public int GetCount(ProjectApplyBasicDetails10Info info, string userRole)
         {
-            string sPPrefix = ((ProjectApplyBasicDetails10Info)info).GetSPPrefix();
+            string sPPrefix = info.GetSPPrefix();
             string spName = GetSPName(sPPrefix, "search");
 
-            List<SqlParameter> lstParams = ((ProjectApplyBasicDetails10Info)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(spName, lstParams, userRole);
         }

@@ -37,12 +37,12 @@ namespace com.solletra.project.module.dataaccess
 
         public int Insert(ProjectApplyBasicDetails11Info info)
         {
-            return base.Insert((Entity)info);
+            return base.Insert(info);
         }
 
         public void Update(ProjectApplyBasicDetails11Info info)
         {
-            base.Update((Entity)info);
+            base.Update(info);
         }
 
         public void Delete(int detailsid)

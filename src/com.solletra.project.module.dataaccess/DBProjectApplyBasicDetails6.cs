@@ -107,12 +107,12 @@ namespace com.solletra.project.module.dataaccess
 
         public int Insert(ProjectApplyBasicDetails6Info info)
         {
-            return base.Insert((Entity)info);
+            return base.Insert(info);
         }
 
         public void Update(ProjectApplyBasicDetails6Info info)
         {
-            base.Update((Entity)info);
+            base.Update(info);
         }
 
         public void Delete(int detailsid)

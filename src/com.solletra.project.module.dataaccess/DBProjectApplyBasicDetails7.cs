@@ -237,7 +237,7 @@ namespace com.solletra.project.module.dataaccess
                 reader = new SqlDataReaderDecorator(dataReader);
                 while (reader.Read())
                 {
-                    if (!reader.IsDBNull(0)) count = (int)reader.GetInt32(0);
+                    if (!reader.IsDBNull(0)) count = reader.GetInt32(0);
                 }
             }
             catch (SqlException e)

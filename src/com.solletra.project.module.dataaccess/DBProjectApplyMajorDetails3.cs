@@ -166,9 +166,9 @@ namespace com.solletra.project.module.dataaccess
 
         public List<ProjectApplyMajorDetails3Info> FuzzySearch(ProjectApplyMajorDetails3FuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string str = ((Entity)info).GetSPPrefix();
+            string str = info.GetSPPrefix();
             string SPName = GetSPName(str, "fuzzysearch");
-            List<SqlParameter> lstParams = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -178,9 +178,9 @@ namespace com.solletra.project.module.dataaccess
         /// <param name="userRole">权限管理-只读权限及组合SQL</param>
         public List<ProjectApplyMajorDetails3Info> Search(ProjectApplyMajorDetails3Info info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string str = ((Entity)info).GetSPPrefix();
+            string str = info.GetSPPrefix();
             string SPName = GetSPName(str, "search");
-            List<SqlParameter> lstParams = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
             
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -264,9 +264,9 @@ namespace com.solletra.project.module.dataaccess
         /// <param name="userRole">权限管理-只读权限及组合SQL</param>
         public int GetFuzzyCount(ProjectApplyMajorDetails3FuzzyInfo info, string userRole)
         {
-            string str = ((Entity)info).GetSPPrefix();
+            string str = info.GetSPPrefix();
             string SPName = GetSPName(str, "fuzzysearch");
-            List<SqlParameter> lstParams = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(SPName, lstParams, userRole);
 
@@ -278,9 +278,9 @@ namespace com.solletra.project.module.dataaccess
         /// <param name="userRole">权限管理-只读权限及组合SQL</param>
         public int GetCount(ProjectApplyMajorDetails3Info info, string userRole)
         {
-            string str = ((Entity)info).GetSPPrefix();
+            string str = info.GetSPPrefix();
             string SPName = GetSPName(str, "search");
-            List<SqlParameter> lstParams = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
             
             return GetCountHelp(SPName, lstParams, userRole);
         }

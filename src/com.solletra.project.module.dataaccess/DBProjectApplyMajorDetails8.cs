@@ -71,7 +71,7 @@ namespace com.solletra.project.module.dataaccess{
 		public void Delete(int detailsid) 
 		{ 
 			List<SqlParameter> sqlParams = new List<SqlParameter>(); 
-			SqlParameter paramdetailsid = new SqlParameter("@detailsid", (SqlDbType)SqlDbType.Int, 4); 
+			SqlParameter paramdetailsid = new SqlParameter("@detailsid", SqlDbType.Int, 4); 
 			paramdetailsid.Value = detailsid; 
 			sqlParams.Add(paramdetailsid); 
 			try 
@@ -102,7 +102,7 @@ namespace com.solletra.project.module.dataaccess{
 			SqlDataReaderDecorator reader = null; 
 			// Prepare parameters 
 			List<SqlParameter> sqlParams = new List<SqlParameter>(); 
-			SqlParameter paramdetailsid = new SqlParameter("@detailsid", (SqlDbType)SqlDbType.Int, 4); 
+			SqlParameter paramdetailsid = new SqlParameter("@detailsid", SqlDbType.Int, 4); 
 			paramdetailsid.Value = detailsid; 
 			sqlParams.Add(paramdetailsid); 
 			try 

@@ -123,11 +123,11 @@ namespace com.solletra.project.module.dataaccess
         /// </summary> 
         public List<RoleRightsInfo> FuzzySearch(RoleRightsFuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string spPrefix = ((Entity)info).GetSPPrefix();
+            string spPrefix = info.GetSPPrefix();
 
             string fuzzySearchCommandName = GetSPName(spPrefix, "fuzzysearch");
 
-            List<SqlParameter> paramsList = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> paramsList = info.GetSqlParameters(false);
 
             return SearchHelp(fuzzySearchCommandName, paramsList, pageIndex, pageSize, orderBy, isDesc,  userRole);
         }
@@ -137,11 +137,11 @@ namespace com.solletra.project.module.dataaccess
         /// </summary> 
         public List<RoleRightsInfo> Search(RoleRightsInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string spPrefix =((Entity)info).GetSPPrefix();
+            string spPrefix = info.GetSPPrefix();
 
             string searchCommandName = GetSPName(spPrefix, "search");
 
-            List<SqlParameter> paramsList =((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> paramsList = info.GetSqlParameters(false);
 
             return SearchHelp(searchCommandName, paramsList, pageIndex,  pageSize,  orderBy,  isDesc,  userRole);
         }
@@ -217,11 +217,11 @@ namespace com.solletra.project.module.dataaccess
         public int GetFuzzyCount(RoleRightsFuzzyInfo info, string userRole)
         {
 
-            string spPrefix = ((Entity)info).GetSPPrefix();
+            string spPrefix = info.GetSPPrefix();
 
             string searchCommandName = GetSPName(spPrefix, "fuzzysearch");
 
-            List<SqlParameter> paramsList = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> paramsList = info.GetSqlParameters(false);
 
             return GetCountHelp(searchCommandName, paramsList, userRole);
         }
@@ -231,12 +231,12 @@ namespace com.solletra.project.module.dataaccess
         /// </summary> 
         public int GetCount(RoleRightsInfo info , string userRole)
         {
-            string spPrefix = ((Entity)info).GetSPPrefix();
+            string spPrefix = info.GetSPPrefix();
 
 
             string searchCommandName = GetSPName(spPrefix, "search");
 
-            List<SqlParameter> paramsList = ((Entity)info).GetSqlParameters(false);
+            List<SqlParameter> paramsList = info.GetSqlParameters(false);
 
             return GetCountHelp(searchCommandName, paramsList, userRole);
         }

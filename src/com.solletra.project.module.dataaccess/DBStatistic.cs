@@ -31,9 +31,9 @@ namespace com.solletra.project.module.dataaccess
         protected override Entity NewEntityFromReader(SqlDataReaderDecorator dataReader) 
         {
             StatisticInfo info = new StatisticInfo();
-            info.StatisticID = (System.Int32)dataReader.GetInt32(0);
-			if (!dataReader.IsDBNull(1)) info.TotalNum = (System.Int32)dataReader.GetInt32(1);
-			if (!dataReader.IsDBNull(2)) info.OnlineNum = (System.Int32)dataReader.GetInt32(2);
+            info.StatisticID = dataReader.GetInt32(0);
+			if (!dataReader.IsDBNull(1)) info.TotalNum = dataReader.GetInt32(1);
+			if (!dataReader.IsDBNull(2)) info.OnlineNum = dataReader.GetInt32(2);
             return info;
         }
         
@@ -42,7 +42,7 @@ namespace com.solletra.project.module.dataaccess
 
         public int Insert(StatisticInfo info)
         {
-            return (int)base.Insert(info);
+            return base.Insert(info);
         }
         #endregion
         #region U
@@ -127,20 +127,20 @@ namespace com.solletra.project.module.dataaccess
 
         public List<StatisticInfo> FuzzySearch(StatisticFuzzyInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "fuzzysearch");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
 
         public List<StatisticInfo> Search(StatisticInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "search");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -212,20 +212,20 @@ namespace com.solletra.project.module.dataaccess
 
         public int GetFuzzyCount(StatisticFuzzyInfo info, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "fuzzysearch");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(SPName, lstParams, userRole);
         }
 
         public int GetCount(StatisticInfo info, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "search");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(SPName, lstParams, userRole);
         }
@@ -260,7 +260,7 @@ namespace com.solletra.project.module.dataaccess
                 while (dataReader.Read())
                 {
                     if (!dataReader.IsDBNull(0))
-                        count = (int)dataReader.GetInt32(0);
+                        count = dataReader.GetInt32(0);
                 }
             }
             catch (System.Data.SqlClient.SqlException exp)

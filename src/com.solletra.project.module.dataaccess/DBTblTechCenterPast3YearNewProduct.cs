@@ -32,11 +32,11 @@ namespace com.solletra.project.module.dataaccess
         protected override Entity NewEntityFromReader(SqlDataReaderDecorator dataReader) 
         {
             TblTechCenterPast3YearNewProductInfo info = new TblTechCenterPast3YearNewProductInfo();
-            info.PdtID = (System.Int32)dataReader.GetInt32(0);
-			if (!dataReader.IsDBNull(1)) info.ProID = (System.Int32)dataReader.GetInt32(1);
-			if (!dataReader.IsDBNull(2)) info.PdtName = (System.String)dataReader.GetString(2);
-			if (!dataReader.IsDBNull(3)) info.PassDepartment = (System.String)dataReader.GetString(3);
-			if (!dataReader.IsDBNull(4)) info.PassYear = (System.Int32)dataReader.GetInt32(4);
+            info.PdtID = dataReader.GetInt32(0);
+			if (!dataReader.IsDBNull(1)) info.ProID = dataReader.GetInt32(1);
+			if (!dataReader.IsDBNull(2)) info.PdtName = dataReader.GetString(2);
+			if (!dataReader.IsDBNull(3)) info.PassDepartment = dataReader.GetString(3);
+			if (!dataReader.IsDBNull(4)) info.PassYear = dataReader.GetInt32(4);
             return info;
         }
         
@@ -45,7 +45,7 @@ namespace com.solletra.project.module.dataaccess
 
         public int Insert(TblTechCenterPast3YearNewProductInfo info)
         {
-            return (int)base.Insert(info);
+            return base.Insert(info);
         }
         #endregion
         #region U
@@ -130,10 +130,10 @@ namespace com.solletra.project.module.dataaccess
 
         public List<TblTechCenterPast3YearNewProductInfo> Search(TblTechCenterPast3YearNewProductInfo info, int pageIndex, int pageSize, string orderBy, bool isDesc, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "search");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return SearchHelp(SPName, lstParams, pageIndex, pageSize, orderBy, isDesc, userRole);
         }
@@ -205,10 +205,10 @@ namespace com.solletra.project.module.dataaccess
 
         public int GetCount(TblTechCenterPast3YearNewProductInfo info, string userRole)
         {
-            string prefix = (info as Entity).GetSPPrefix();
+            string prefix = info.GetSPPrefix();
             string SPName = GetSPName(prefix, "search");
 
-            List<SqlParameter> lstParams = (info as Entity).GetSqlParameters(false);
+            List<SqlParameter> lstParams = info.GetSqlParameters(false);
 
             return GetCountHelp(SPName, lstParams, userRole);
         }
@@ -243,7 +243,7 @@ namespace com.solletra.project.module.dataaccess
                 while (dataReader.Read())
                 {
                     if (!dataReader.IsDBNull(0))
-                        count = (int)dataReader.GetInt32(0);
+                        count = dataReader.GetInt32(0);
                 }
             }
             catch (System.Data.SqlClient.SqlException exp)

@@ -111,7 +111,7 @@ namespace com.solletra.project.module.dataaccess
 			SPParams.Add(sp0);
 			try
 			{
-				SqlDataReader reader = DBHelper.ExecuteReader("unituser_getbyid", SPParams.ToArray() as SqlParameter[]);
+				SqlDataReader reader = DBHelper.ExecuteReader("unituser_getbyid", SPParams.ToArray());
 				dataReader = new SqlDataReaderDecorator(reader);
 				if (dataReader.Read())
 				{
@@ -200,7 +200,7 @@ namespace com.solletra.project.module.dataaccess
 				sp5.Value = userRole;
 				lstParams.Add(sp5);
 			}
-			SqlParameter[] SPParams = lstParams.ToArray() as SqlParameter[];
+			SqlParameter[] SPParams = lstParams.ToArray();
 			SqlDataReaderDecorator dataReader = null;
 			try
 			{
@@ -278,7 +278,7 @@ namespace com.solletra.project.module.dataaccess
 				sp2.Value = userRole;
 				lstParams.Add(sp2);
 			}
-			SqlParameter[] SPParams = lstParams.ToArray() as SqlParameter[];
+			SqlParameter[] SPParams = lstParams.ToArray();
 			SqlDataReaderDecorator dataReader = null;
 			try
 			{
