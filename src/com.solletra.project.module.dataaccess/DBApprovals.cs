@@ -90,8 +90,7 @@ namespace com.solletra.project.module.dataaccess
             catch (Exception exc)
             {
                 ApplicationLog.ShowDebugDialog(exc);
-                ProjectException itcexc = new ProjectException(StackTraceUtil.getStackTrace(exc));
-                throw itcexc;
+                throw new ProjectException(StackTraceUtil.getStackTrace(exc));
             }
         }
         #endregion
@@ -228,8 +227,7 @@ namespace com.solletra.project.module.dataaccess
             }
             catch (Exception exc)
             {                
-                ProjectException itcexc = new ProjectException(StackTraceUtil.getStackTrace(exc));
-                throw itcexc;
+                throw new ProjectException(StackTraceUtil.getStackTrace(exc));
             }
             finally
             {

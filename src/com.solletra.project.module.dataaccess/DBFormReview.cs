@@ -248,7 +248,6 @@ namespace com.solletra.project.module.dataaccess
         //预评前期变查询
         public DataSet GetExpiredUnit(string unitname, int daycount)
         {
-            DataSet Stat = new DataSet();
 
 
             List<SqlParameter> param = new List<SqlParameter>();
@@ -264,8 +263,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStr = "project_expired";
-                Stat = DBHelper.ExecuteDataSet(sqlStr, param);
-                return Stat;
+                return DBHelper.ExecuteDataSet(sqlStr, param);
             }
             catch (SqlException sqlE)
             {
@@ -280,7 +278,6 @@ namespace com.solletra.project.module.dataaccess
         //重复项目查询
         public DataSet GetRepeart(string pjectuser, int projectid)
         {
-            DataSet Stat = new DataSet();
 
 
             List<SqlParameter> param = new List<SqlParameter>();
@@ -296,8 +293,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStr = "project_repeat";
-                Stat = DBHelper.ExecuteDataSet(sqlStr, param);
-                return Stat;
+                return DBHelper.ExecuteDataSet(sqlStr, param);
             }
             catch (SqlException sqlE)
             {
@@ -312,7 +308,6 @@ namespace com.solletra.project.module.dataaccess
         //在研项目查询
         public DataSet GetInresearch(string pjectuser, string pjectuser2, string pjectuser3, int daycount)
         {
-            DataSet Stat = new DataSet();
 
 
             List<SqlParameter> param = new List<SqlParameter>();
@@ -334,8 +329,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStr = "project_inresearch";
-                Stat = DBHelper.ExecuteDataSet(sqlStr, param);
-                return Stat;
+                return DBHelper.ExecuteDataSet(sqlStr, param);
             }
             catch (SqlException sqlE)
             {
@@ -350,7 +344,6 @@ namespace com.solletra.project.module.dataaccess
         //OldProject
         public DataSet GetOldProject(int id)
         {
-            DataSet Stat = new DataSet();
 
 
             List<SqlParameter> param = new List<SqlParameter>();
@@ -362,8 +355,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStr = "project_old_get";
-                Stat = DBHelper.ExecuteDataSet(sqlStr, param);
-                return Stat;
+                return DBHelper.ExecuteDataSet(sqlStr, param);
             }
             catch (SqlException sqlE)
             {
@@ -381,7 +373,6 @@ namespace com.solletra.project.module.dataaccess
         /// <returns></returns>
         public DataSet GetFormReViewReport(string plantype)
         {
-            DataSet Stat = new DataSet();
 
 
             List<SqlParameter> param = new List<SqlParameter>();
@@ -393,8 +384,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStr = "GetFormReview_Report";
-                Stat = DBHelper.ExecuteDataSet(sqlStr, param);
-                return Stat;
+                return DBHelper.ExecuteDataSet(sqlStr, param);
             }
             catch (SqlException sqlE)
             {
@@ -409,7 +399,6 @@ namespace com.solletra.project.module.dataaccess
         //项目类型详细（清单）
         public DataSet Get_ProjectInfoList(string plantype)
         {
-            DataSet Stat = new DataSet();
 
 
             List<SqlParameter> param = new List<SqlParameter>();
@@ -421,8 +410,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStr = "Get_ProjectInfoList";
-                Stat = DBHelper.ExecuteDataSet(sqlStr, param);
-                return Stat;
+                return DBHelper.ExecuteDataSet(sqlStr, param);
             }
             catch (SqlException sqlE)
             {

@@ -183,17 +183,14 @@ namespace com.solletra.project.module.dataaccess
             catch (SqlException sex)
             {
                 ApplicationLog.ShowDebugDialog(sex);
-                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(sex),
+                throw new ProjectException(StackTraceUtil.getStackTrace(sex),
                     100000 + sex.Number, sex);
-                throw prex;
             }
             catch (Exception ex)
             {
                 ApplicationLog.ShowDebugDialog(ex);
 
-                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(ex));
-
-                throw prex;
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex));
             }
         }
 
@@ -214,14 +211,12 @@ namespace com.solletra.project.module.dataaccess
             }
             catch (SqlException sex)
             {
-                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(sex),
+                throw new ProjectException(StackTraceUtil.getStackTrace(sex),
                     100000 + sex.Number, sex);
-                throw prex;
             }
             catch (Exception ex)
             {
-                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(ex));
-                throw prex;
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex));
             }
             finally
             {
@@ -293,14 +288,12 @@ namespace com.solletra.project.module.dataaccess
             }
             catch (SqlException sex)
             {
-                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(sex),
+                throw new ProjectException(StackTraceUtil.getStackTrace(sex),
                     100000 + sex.Number, sex);
-                throw prex;
             }
             catch (Exception ex)
             {
-                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(ex));
-                throw prex;
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex));
             }
             finally
             {
@@ -352,14 +345,12 @@ namespace com.solletra.project.module.dataaccess
             }
             catch (SqlException sex)
             {
-                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(sex),
+                throw new ProjectException(StackTraceUtil.getStackTrace(sex),
                     100000 + sex.Number, sex);
-                throw prex;
             }
             catch (Exception ex)
             {
-                ProjectException prex = new ProjectException(StackTraceUtil.getStackTrace(ex));
-                throw prex;
+                throw new ProjectException(StackTraceUtil.getStackTrace(ex));
             }
             finally
             {

@@ -39,8 +39,7 @@ namespace com.solletra.project.module.dataaccess
 
 		public int Insert(ProjectApplyBasicDetails5Info info)
 		{
-			int id = base.Insert(info);
-			return id;
+			return base.Insert(info);
 		}
 		
 		public void Update(ProjectApplyBasicDetails5Info info)

@@ -46,8 +46,7 @@ namespace com.solletra.project.module.dataaccess
 
 		public int Insert(ProjectApplyMajorDetails1Info info)
 		{
-			int id = base.Insert(info);
-			return id;
+			return base.Insert(info);
 		}
 		
 		public void Update(ProjectApplyMajorDetails1Info info)

@@ -13,7 +13,6 @@ namespace com.solletra.project.module.dataaccess
         /// </summary>
         public static DataSet GetprjectbyRecommunitReport(int UnitInfoID, string UnitName, int pagesize, int pageindex, string orderby, bool isDesc, int Progress, int paper, int formview)
         {
-            DataSet ds = new DataSet();
             List<SqlParameter> CmdParmsList = new List<SqlParameter>();
             SqlParameter sParm = new SqlParameter("@UnitName", SqlDbType.NVarChar, 200);
             sParm.Value = UnitName;
@@ -58,8 +57,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStoreProc = "getprjectbyRecommunitReport";
-                ds = DBHelper.ExecuteDataSet(sqlStoreProc, CmdParmsList);
-                return ds;
+                return DBHelper.ExecuteDataSet(sqlStoreProc, CmdParmsList);
             }
             catch (SqlException ex)
             {
@@ -126,7 +124,6 @@ namespace com.solletra.project.module.dataaccess
         /// </summary>
         public static DataSet GetprjectbyRecommunitList(int RecommID, string plantype, int pagesize, int pageindex, string orderby, bool isDesc,int pr,int pa,int fr,string str)
          {
-            DataSet ds = new DataSet();
             List<SqlParameter> CmdParmsList = new List<SqlParameter>();
             SqlParameter sParm = new SqlParameter("@RecommID", SqlDbType.Int, 8);
             sParm.Value = RecommID;
@@ -173,8 +170,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStoreProc = "getprjectbyRecommunitList";
-                ds = DBHelper.ExecuteDataSet(sqlStoreProc, CmdParmsList);
-                return ds;
+                return DBHelper.ExecuteDataSet(sqlStoreProc, CmdParmsList);
             }
             catch (SqlException ex)
             {
@@ -254,7 +250,6 @@ namespace com.solletra.project.module.dataaccess
         /// </summary>
         public static DataSet GetRecommJoinReport(int UnitInfoID, string UnitName, int pagesize, int pageindex, string orderby, bool isDesc, int Progress, int paper, int formview)
         {
-            DataSet ds = new DataSet();
             List<SqlParameter> CmdParmsList = new List<SqlParameter>();
             SqlParameter sParm = new SqlParameter("@UnitName", SqlDbType.NVarChar, 200);
             sParm.Value = UnitName;
@@ -299,8 +294,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStoreProc = "getRecommJoinReport";
-                ds = DBHelper.ExecuteDataSet(sqlStoreProc, CmdParmsList);
-                return ds;
+                return DBHelper.ExecuteDataSet(sqlStoreProc, CmdParmsList);
             }
             catch (SqlException ex)
             {
@@ -369,7 +363,6 @@ namespace com.solletra.project.module.dataaccess
         /// </summary>
         public static DataSet GetRecommJoinPjeList(int type, string unitname, int pagesize, int pageindex, string orderby, bool isDesc, int pr, int pa, int fr, string str)
         {
-            DataSet ds = new DataSet();
             List<SqlParameter> CmdParmsList = new List<SqlParameter>();
             SqlParameter sParm = new SqlParameter("@type", SqlDbType.Int, 8);
             sParm.Value = type;
@@ -416,8 +409,7 @@ namespace com.solletra.project.module.dataaccess
             try
             {
                 string sqlStoreProc = "getRecommJoinPjeList";
-                ds = DBHelper.ExecuteDataSet(sqlStoreProc, CmdParmsList);
-                return ds;
+                return DBHelper.ExecuteDataSet(sqlStoreProc, CmdParmsList);
             }
             catch (SqlException ex)
             {
