@@ -32,9 +32,9 @@ namespace com.solletra.project.module.dataaccess
 
             if (!Validation.ValidateNull(orderby))
             {
-                SqlParameter sParmstrtype = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
-                sParmstrtype.Value = orderby;
-                CmdParmsList.Add(sParmstrtype);
+                SqlParameter sParmorderby = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
+                sParmorderby.Value = orderby;
+                CmdParmsList.Add(sParmorderby);
             }
             SqlParameter sParmdesc = new SqlParameter("@desc", SqlDbType.Bit);
             sParmdesc.Value = isDesc;
@@ -122,7 +122,7 @@ namespace com.solletra.project.module.dataaccess
           /// <summary>
         /// 根据推荐机构年度指标及实际推荐数明细报表
         /// </summary>
-        public static DataSet GetprjectbyRecommunitList(int RecommID, string plantype, int pagesize, int pageindex, string orderby, bool isDesc,int pr,int pa,int fr,string str)
+        public static DataSet GetprjectbyRecommunitList(int RecommID, string plantype, int pagesize, int pageindex, string orderby, bool isDesc,int Progress,int paper,int formview,string sqlstrcondition)
          {
             List<SqlParameter> CmdParmsList = new List<SqlParameter>();
             SqlParameter sParm = new SqlParameter("@RecommID", SqlDbType.Int, 8);
@@ -133,20 +133,20 @@ namespace com.solletra.project.module.dataaccess
             sParmplantype.Value = plantype;
             CmdParmsList.Add(sParmplantype);
 
-            SqlParameter sdetailtypenames = new SqlParameter("@Progress", SqlDbType.Int, 8);
-            sdetailtypenames.Value = pr;
-            CmdParmsList.Add(sdetailtypenames);
+            SqlParameter sParmprogress = new SqlParameter("@Progress", SqlDbType.Int, 8);
+            sParmprogress.Value = Progress;
+            CmdParmsList.Add(sParmprogress);
 
             SqlParameter spaper = new SqlParameter("@paper", SqlDbType.Int, 8);
-            spaper.Value = pa;
+            spaper.Value = paper;
             CmdParmsList.Add(spaper);
 
             SqlParameter sformview = new SqlParameter("@formview", SqlDbType.Int, 8);
-            sformview.Value = fr;
+            sformview.Value = formview;
             CmdParmsList.Add(sformview);
 
             SqlParameter ssqlstr = new SqlParameter("@sqlstrcondition", SqlDbType.NVarChar, 2000);
-            ssqlstr.Value = str;
+            ssqlstr.Value = sqlstrcondition;
             CmdParmsList.Add(ssqlstr);
 
             SqlParameter sParmPageindex = new SqlParameter("@pageindex", SqlDbType.Int);
@@ -159,9 +159,9 @@ namespace com.solletra.project.module.dataaccess
 
             if (!Validation.ValidateNull(orderby))
             {
-                SqlParameter sParmstrtype = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
-                sParmstrtype.Value = orderby;
-                CmdParmsList.Add(sParmstrtype);
+                SqlParameter sParmorderby = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
+                sParmorderby.Value = orderby;
+                CmdParmsList.Add(sParmorderby);
             }
             SqlParameter sParmdesc = new SqlParameter("@desc", SqlDbType.Bit);
             sParmdesc.Value = isDesc;
@@ -185,7 +185,7 @@ namespace com.solletra.project.module.dataaccess
           /// <summary>
         /// 根据推荐机构年度指标及实际推荐数明细报表的总行数
         /// </summary>
-        public static int GetCountprjectbyRecommunitList(int RecommID, string plantype,int pr, int pa, int fr, string str)
+        public static int GetCountprjectbyRecommunitList(int RecommID, string plantype,int Progress, int paper, int formview, string sqlstrcondition)
         {
             List<SqlParameter> CmdParmsList = new List<SqlParameter>();
             int count = 0;
@@ -203,20 +203,20 @@ namespace com.solletra.project.module.dataaccess
             sParmplantype.Value = plantype;
             CmdParmsList.Add(sParmplantype);
 
-            SqlParameter sdetailtypenames = new SqlParameter("@Progress", SqlDbType.Int, 8);
-            sdetailtypenames.Value = pr;
-            CmdParmsList.Add(sdetailtypenames);
+            SqlParameter sParmprogress = new SqlParameter("@Progress", SqlDbType.Int, 8);
+            sParmprogress.Value = Progress;
+            CmdParmsList.Add(sParmprogress);
 
             SqlParameter spaper = new SqlParameter("@paper", SqlDbType.Int, 8);
-            spaper.Value = pa;
+            spaper.Value = paper;
             CmdParmsList.Add(spaper);
 
             SqlParameter sformview = new SqlParameter("@formview", SqlDbType.Int, 8);
-            sformview.Value = fr;
+            sformview.Value = formview;
             CmdParmsList.Add(sformview);
 
             SqlParameter ssqlstr = new SqlParameter("@sqlstrcondition", SqlDbType.NVarChar, 2000);
-            ssqlstr.Value = str;
+            ssqlstr.Value = sqlstrcondition;
             CmdParmsList.Add(ssqlstr);
             try
             {
@@ -269,9 +269,9 @@ namespace com.solletra.project.module.dataaccess
 
             if (!Validation.ValidateNull(orderby))
             {
-                SqlParameter sParmstrtype = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
-                sParmstrtype.Value = orderby;
-                CmdParmsList.Add(sParmstrtype);
+                SqlParameter sParmorderby = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
+                sParmorderby.Value = orderby;
+                CmdParmsList.Add(sParmorderby);
             }
             SqlParameter sParmdesc = new SqlParameter("@desc", SqlDbType.Bit);
             sParmdesc.Value = isDesc;
@@ -361,7 +361,7 @@ namespace com.solletra.project.module.dataaccess
          /// <summary>
         /// 查询金券入围情况统计表PJE时间封装
         /// </summary>
-        public static DataSet GetRecommJoinPjeList(int type, string unitname, int pagesize, int pageindex, string orderby, bool isDesc, int pr, int pa, int fr, string str)
+        public static DataSet GetRecommJoinPjeList(int type, string unitname, int pagesize, int pageindex, string orderby, bool isDesc, int Progress, int paper, int formview, string sqlstrcondition)
         {
             List<SqlParameter> CmdParmsList = new List<SqlParameter>();
             SqlParameter sParm = new SqlParameter("@type", SqlDbType.Int, 8);
@@ -372,20 +372,20 @@ namespace com.solletra.project.module.dataaccess
             sParmunitname.Value = unitname;
             CmdParmsList.Add(sParmunitname);
 
-            SqlParameter sdetailtypenames = new SqlParameter("@Progress", SqlDbType.Int, 8);
-            sdetailtypenames.Value = pr;
-            CmdParmsList.Add(sdetailtypenames);
+            SqlParameter sParmprogress = new SqlParameter("@Progress", SqlDbType.Int, 8);
+            sParmprogress.Value = Progress;
+            CmdParmsList.Add(sParmprogress);
 
             SqlParameter spaper = new SqlParameter("@paper", SqlDbType.Int, 8);
-            spaper.Value = pa;
+            spaper.Value = paper;
             CmdParmsList.Add(spaper);
 
             SqlParameter sformview = new SqlParameter("@formview", SqlDbType.Int, 8);
-            sformview.Value = fr;
+            sformview.Value = formview;
             CmdParmsList.Add(sformview);
 
             SqlParameter ssqlstr = new SqlParameter("@sqlstrcondition", SqlDbType.NVarChar, 2000);
-            ssqlstr.Value = str;
+            ssqlstr.Value = sqlstrcondition;
             CmdParmsList.Add(ssqlstr);
 
             SqlParameter sParmPageindex = new SqlParameter("@pageindex", SqlDbType.Int);
@@ -398,9 +398,9 @@ namespace com.solletra.project.module.dataaccess
 
             if (!Validation.ValidateNull(orderby))
             {
-                SqlParameter sParmstrtype = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
-                sParmstrtype.Value = orderby;
-                CmdParmsList.Add(sParmstrtype);
+                SqlParameter sParmorderby = new SqlParameter("@orderby", SqlDbType.VarChar, 100);
+                sParmorderby.Value = orderby;
+                CmdParmsList.Add(sParmorderby);
             }
             SqlParameter sParmdesc = new SqlParameter("@desc", SqlDbType.Bit);
             sParmdesc.Value = isDesc;
@@ -424,7 +424,7 @@ namespace com.solletra.project.module.dataaccess
         /// <summary>
         /// 查询金券入围情况统计表总行数
         /// </summary>
-        public static int GetCountRecommJoinPjeList(int type, string unitname, int pr, int pa, int fr, string str)
+        public static int GetCountRecommJoinPjeList(int type, string unitname, int Progress, int paper, int formview, string sqlstrcondition)
         {
             List<SqlParameter> CmdParmsList = new List<SqlParameter>();
             int count = 0;
@@ -442,20 +442,20 @@ namespace com.solletra.project.module.dataaccess
             sParmunitname.Value = unitname;
             CmdParmsList.Add(sParmunitname);
 
-            SqlParameter sdetailtypenames = new SqlParameter("@Progress", SqlDbType.Int, 8);
-            sdetailtypenames.Value = pr;
-            CmdParmsList.Add(sdetailtypenames);
+            SqlParameter sParmprogress = new SqlParameter("@Progress", SqlDbType.Int, 8);
+            sParmprogress.Value = Progress;
+            CmdParmsList.Add(sParmprogress);
 
             SqlParameter spaper = new SqlParameter("@paper", SqlDbType.Int, 8);
-            spaper.Value = pa;
+            spaper.Value = paper;
             CmdParmsList.Add(spaper);
 
             SqlParameter sformview = new SqlParameter("@formview", SqlDbType.Int, 8);
-            sformview.Value = fr;
+            sformview.Value = formview;
             CmdParmsList.Add(sformview);
 
             SqlParameter ssqlstr = new SqlParameter("@sqlstrcondition", SqlDbType.NVarChar, 2000);
-            ssqlstr.Value = str;
+            ssqlstr.Value = sqlstrcondition;
             CmdParmsList.Add(ssqlstr);
             try
             {
